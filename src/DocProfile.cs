@@ -8,11 +8,6 @@ using System.Net.Security;
 using System.Security;
 using System.Security.Permissions;
 using System.Security.Cryptography;
-using Xades;
-
-
-using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.WinForms;
 
 namespace SeldaFen
 {

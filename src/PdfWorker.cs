@@ -10,13 +10,11 @@ using System.Windows.Forms;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
 using iText.IO.Font;
-using iText.IO.Font.Constants;
 using iText.IO.Image;
 using iText.Kernel.Colors;
 using iText.Kernel.Font;
 using iText.Kernel.Geom;
 using iText.Kernel.Pdf;
-using iText.Kernel.Pdf.Extgstate;
 using iText.Layout;
 using iText.Layout.Borders;
 using iText.Layout.Element;
@@ -734,6 +732,87 @@ namespace SeldaFen
             FIO = fIO;
             Position = position;
             RemarkDate = remarkDate;
+        }
+    }
+
+    /// <summary>
+    /// Класс списка резолюций
+    /// </summary>
+    public class Resolutions
+    {
+        /// <summary>
+        /// Each resolution's Index is meant to equal its position in the list. RemoveResolution
+        /// relies on this when it renumbers.
+        /// </summary>
+        private List<Resolution> resolutions = new List<Resolution>();
+
+        public List<Resolution> GetList()
+        {
+            return resolutions;
+        }
+
+        public void AddResolution(Resolution item)
+        {
+            resolutions.Add(item);
+        }
+
+        public void UpdateResolution(int index, string executorName, string executionDate, string content, string bossName, string bossPosition, string resolutionDate)
+        {
+            // A negative index is ignored.
+            if (index >= 0)
+            {
+                Resolution tmp = resolutions.Where(x => x.Index == index).FirstOrDefault();
+                tmp.ExecutorName = executorName;
+                tmp.ExecutionDate = executionDate;
+                tmp.Content = content;
+                tmp.BossName = bossName;
+                tmp.BossPosition = bossPosition;
+                tmp.ResolutionDate = resolutionDate;
+            }
+        }
+
+        public void RemoveResolution(int index)
+        {
+            // After removal, the resolutions from that position onward shift down by one.
+            Resolution tmp = resolutions.Where(x => x.Index == index).FirstOrDefault();
+            resolutions.Remove(tmp);
+
+            for (int i = index; i < resolutions.Count; i++)
+            {
+                resolutions[i].Index--;
+            }
+        }
+
+        public Resolution GetResolution(int index)
+        {
+            // Gives null when no resolution has that index.
+            Resolution result = resolutions.Where(x => x.Index == index).FirstOrDefault();
+            return result;
+        }
+    }
+
+    /// <summary>
+    /// Класс резолюции
+    /// </summary>
+    public class Resolution
+    {
+        public int Index { get; set; }
+        public string ExecutorName { get; set; }
+        public string ExecutionDate { get; set; }
+        public string Content { get; set; }
+        public string BossName { get; set; }
+        public string BossPosition { get; set; }
+        public string ResolutionDate { get; set; }
+
+        public Resolution(int index, string executorName, string executionDate, string content, string bossName, string bossPosition, string resolutionDate)
+        {
+            Index = index;
+            ExecutorName = executorName;
+            ExecutionDate = executionDate;
+            Content = content;
+            BossName = bossName;
+            BossPosition = bossPosition;
+            ResolutionDate = resolutionDate;
         }
     }
 

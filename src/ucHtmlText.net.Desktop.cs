@@ -87,6 +87,7 @@ namespace SeldaFen
             this.Load += new EventHandler(Editor_Load);
             // setup events of our control
             SetupEvents();
+            SetupTimer();
             // now setup our web browser
             SetupBrowser();
         }

@@ -89,6 +89,18 @@ namespace MSHTML
 
     #endregion
 
+    #region IHTMLDocument
+
+    [ComImport]
+    [TypeIdentifier]
+    [CompilerGenerated]
+    [Guid("626FC520-A41E-11CF-A731-00A0C9082637")]
+    public interface IHTMLDocument
+    {
+    }
+
+    #endregion
+
     #region IHTMLSelectionObject
 
     [ComImport]

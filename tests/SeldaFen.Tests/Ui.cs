@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SeldaFen.Tests
+{
+    /// <summary>
+    /// Helpers for driving the program's forms: its data folder lives in a temporary home, and a
+    /// modal dialog is answered from a timer on the UI thread.
+    /// </summary>
+    static class Ui
+    {
+        static Ui()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "seldafen-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(home);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+        }
+
+        public static string DataFolder
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZENRIVIK_E-DOC"); }
+        }
+
+        public static T Control<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        public static void Call(object owner, string method, params object[] args)
+        {
+            Type type = owner.GetType();
+            while (type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance) == null)
+                type = type.BaseType;
+            type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Runs action while a timer on the UI thread hands each modal form that opens to answer,
+        /// which closes it; gives the texts of the message boxes met.
+        /// </summary>
+        public static List<string> Answering(Action action, Action<Form> answer)
+        {
+            List<string> messages = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.Modal && form.Visible && answered.Add(form))
+                    {
+                        FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (text != null)
+                            messages.Add((string)text.GetValue(form));
+                        answer(form);
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return messages;
+        }
+
+        /// <summary>
+        /// Presses the button of a message box or dialog whose text starts with the given one.
+        /// </summary>
+        public static void Press(Form form, string button)
+        {
+            form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "").StartsWith(button)).PerformClick();
+        }
+    }
+}
