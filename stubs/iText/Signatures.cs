@@ -95,6 +95,8 @@ namespace iText.Signatures
             {
                 iTextSharp.text.pdf.PdfStamper stamper = iTextSharp.text.pdf.PdfStamper.CreateSignature(reader, outputStream, '\0', null, appendMode);
                 sap = stamper.SignatureAppearance;
+                // only the stamp drawn on layer 2 shows, as in iText 7, not the old validity marks
+                sap.Acro6Layers = true;
                 sap.SetVisibleSignature(appearance.PageRect.ToITextSharp(), appearance.PageNumber, fieldName);
                 sap.Reason = appearance.Reason;
                 sap.Location = appearance.Location;
