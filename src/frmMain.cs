@@ -62,7 +62,16 @@ namespace SeldaFen
         private void FillSignatures()
         {
             lvSignatures.Items.Clear();
-            SigLists sigLists = IsPdf ? pdfWorker.GetSigList(fileName) : officeWorker.GetSigList(fileName);
+            SigLists sigLists = new SigLists();
+            try
+            {
+                sigLists = IsPdf ? pdfWorker.GetSigList(fileName) : officeWorker.GetSigList(fileName);
+            }
+            catch
+            {
+                // Подписи, которые не удалось прочитать, не показываются, как и в самих GetSigList
+                // (Mono не реализует часть подписей пакетов Office).
+            }
             foreach (SigList sig in sigLists.GetAll())
             {
                 lvSignatures.Items.Add(new ListViewItem(new string[] { sig.sigName, sig.sigDate, sig.stampDate }));
