@@ -221,7 +221,10 @@ namespace SeldaFen
 
         private void tsbParameters_Click(object sender, EventArgs e)
         {
-            new frmParameters(null).ShowDialog(this);
+            frmParameters frm = new frmParameters(null);
+            // «Применить» делает выбранный профиль текущим
+            frm.btnReady.Enabled = true;
+            frm.ShowDialog(this);
         }
 
         private void tsbRecepients_Click(object sender, EventArgs e)

@@ -12,11 +12,11 @@ namespace SeldaFen.Tests
         [Fact]
         public void StartMakesMissingDataFilesEmptyAndKeepsExistingOnes()
         {
-            Program.PrepareDataFiles();
+            Ui.Start();
             File.WriteAllText(Path.Combine(Ui.DataFolder, "profiles.ini"), "[p]\nk=v\n");
             File.Delete(Path.Combine(Ui.DataFolder, "recipients.ini"));
 
-            Program.PrepareDataFiles();
+            Ui.Start();
 
             Assert.Equal("[p]\nk=v\n", File.ReadAllText(Path.Combine(Ui.DataFolder, "profiles.ini")));
             Assert.Equal("", File.ReadAllText(Path.Combine(Ui.DataFolder, "recipients.ini")));

@@ -23,6 +23,14 @@ namespace SeldaFen.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
         }
 
+        /// <summary>
+        /// The program's data files, as its start makes them.
+        /// </summary>
+        public static void Start()
+        {
+            Program.PrepareDataFiles();
+        }
+
         public static string DataFolder
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ZENRIVIK_E-DOC"); }
@@ -87,6 +95,15 @@ namespace SeldaFen.Tests
         public static void Press(Form form, string button)
         {
             form.Controls.OfType<Button>().First(b => b.Text.Replace("&", "").StartsWith(button)).PerformClick();
+        }
+
+        /// <summary>
+        /// Answers a file dialog with the path, typed as its file name.
+        /// </summary>
+        public static void ChooseFile(Form form, string path)
+        {
+            form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
     }
 }
