@@ -302,8 +302,9 @@ namespace SeldaFen
         private void dgv_recipients_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             // After the last real row is deleted, only the new-row line is left, so Count is 1.
-            // The file is then emptied so it holds no leftover sections.
-            if (dgv_recipients.Rows.Count <= 1)
+            // The file is then emptied so it holds no leftover sections. Mono also raises this
+            // event while it creates the grid, before Load has set the path: nothing to empty yet.
+            if (dgv_recipients.Rows.Count <= 1 && profilePath != null)
             {
                 System.IO.File.WriteAllText(profilePath, null);
             }
