@@ -114,10 +114,9 @@ namespace SeldaFen
             openFileDialog.RestoreDirectory = true;
             if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            // Import reads the file at the chosen path; a file that is not a certificate throws
-            // here and nothing is added.
-            X509Certificate2 x509Certificate2 = new X509Certificate2();
-            x509Certificate2.Import(openFileDialog.FileName);
+            // The constructor reads the file at the chosen path (Mono does not support Import on an
+            // existing object); a file that is not a certificate throws here and nothing is added.
+            X509Certificate2 x509Certificate2 = new X509Certificate2(openFileDialog.FileName);
             this.cmbSelected.Items.Add((object)x509Certificate2.Subject);
             this.scollection.Add(x509Certificate2);
             this.EnableOK();

@@ -122,10 +122,9 @@ namespace SeldaFen
                 if (!String.IsNullOrEmpty(txtPassword.Text))
                 {
                     scollection.Clear();
-                    X509Certificate2 fcert = new X509Certificate2();
-                    // Import throws on a wrong password or an unreadable file, and nothing here
-                    // catches it.
-                    fcert.Import(lblFilePath.Text, txtPassword.Text, X509KeyStorageFlags.DefaultKeySet);
+                    // The constructor (Mono does not support Import on an existing object) throws
+                    // on a wrong password or an unreadable file, and nothing here catches it.
+                    X509Certificate2 fcert = new X509Certificate2(lblFilePath.Text, txtPassword.Text, X509KeyStorageFlags.DefaultKeySet);
                     scollection.Add(fcert);
                 }
 
@@ -141,8 +140,7 @@ namespace SeldaFen
             if (!String.IsNullOrEmpty(lblFilePath.Text))
             {
                 scollection.Clear();
-                X509Certificate2 fcert = new X509Certificate2();
-                fcert.Import(lblFilePath.Text, txtPassword.Text, X509KeyStorageFlags.DefaultKeySet);
+                X509Certificate2 fcert = new X509Certificate2(lblFilePath.Text, txtPassword.Text, X509KeyStorageFlags.DefaultKeySet);
                 scollection.Add(fcert);
             }
 

@@ -47,28 +47,53 @@ namespace SeldaFen.Tests
         }
 
         /// <summary>
-        /// A PKCS#12 file's bytes holding a self-signed certificate and its RSA key.
+        /// A PKCS#12 file's bytes holding a certificate and its RSA key, issued by the given
+        /// authority or else self-signed.
         /// </summary>
-        public static byte[] Pfx(string subject, int keyUsage = KeyUsage.DigitalSignature | KeyUsage.NonRepudiation)
+        public static byte[] Pfx(string subject, int keyUsage = KeyUsage.DigitalSignature | KeyUsage.NonRepudiation, Authority issuer = null)
         {
-            RsaKeyPairGenerator keys = new RsaKeyPairGenerator();
-            keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
-            AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
-            X509V3CertificateGenerator generator = new X509V3CertificateGenerator();
-            generator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
-            generator.SetIssuerDN(new X509Name(subject));
-            generator.SetSubjectDN(new X509Name(subject));
-            generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
-            generator.SetNotAfter(DateTime.UtcNow.AddYears(1));
-            generator.SetPublicKey(pair.Public);
-            generator.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(keyUsage));
-            Org.BouncyCastle.X509.X509Certificate certificate = generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private));
-
+            AsymmetricCipherKeyPair pair = KeyPair();
+            Org.BouncyCastle.X509.X509Certificate certificate = Issue(subject, pair, keyUsage, issuer);
             Pkcs12Store store = new Pkcs12StoreBuilder().Build();
             store.SetKeyEntry("key", new AsymmetricKeyEntry(pair.Private), new[] { new X509CertificateEntry(certificate) });
             MemoryStream stream = new MemoryStream();
             store.Save(stream, Password.ToCharArray(), new SecureRandom());
             return stream.ToArray();
+        }
+
+        public class Authority
+        {
+            public AsymmetricCipherKeyPair Keys;
+            public Org.BouncyCastle.X509.X509Certificate Certificate;
+        }
+
+        public static Authority NewAuthority(string subject)
+        {
+            Authority authority = new Authority { Keys = KeyPair() };
+            authority.Certificate = Issue(subject, authority.Keys, KeyUsage.KeyCertSign | KeyUsage.CrlSign, null);
+            return authority;
+        }
+
+        static AsymmetricCipherKeyPair KeyPair()
+        {
+            RsaKeyPairGenerator keys = new RsaKeyPairGenerator();
+            keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+            return keys.GenerateKeyPair();
+        }
+
+        static Org.BouncyCastle.X509.X509Certificate Issue(string subject, AsymmetricCipherKeyPair pair, int keyUsage, Authority issuer)
+        {
+            X509V3CertificateGenerator generator = new X509V3CertificateGenerator();
+            generator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
+            generator.SetIssuerDN(issuer == null ? new X509Name(subject) : issuer.Certificate.SubjectDN);
+            generator.SetSubjectDN(new X509Name(subject));
+            generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            generator.SetNotAfter(DateTime.UtcNow.AddYears(1));
+            generator.SetPublicKey(pair.Public);
+            generator.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(keyUsage));
+            if ((keyUsage & KeyUsage.KeyCertSign) != 0)
+                generator.AddExtension(X509Extensions.BasicConstraints, true, new BasicConstraints(true));
+            return generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", (issuer ?? new Authority { Keys = pair }).Keys.Private));
         }
 
         public static X509Certificate2 Certificate(string subject)
