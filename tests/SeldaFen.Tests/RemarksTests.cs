@@ -1,0 +1,119 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SeldaFen.Tests
+{
+    public class RemarksTests
+    {
+        static void Click(Form frm, string button)
+        {
+            Ui.Control<ToolStrip>(frm, "toolStrip1").Items.Cast<ToolStripItem>().Single(i => i.Name == button).PerformClick();
+        }
+
+        static bool Enabled(Form frm, string button)
+        {
+            return Ui.Control<ToolStrip>(frm, "toolStrip1").Items.Cast<ToolStripItem>().Single(i => i.Name == button).Enabled;
+        }
+
+        [Fact]
+        public void RemarksAreAddedDatedTodayEditedBrowsedAndRemoved()
+        {
+            Remarks remarks = new Remarks();
+            using (frmAgreements frm = new frmAgreements(remarks))
+            {
+                frm.Show();
+                Click(frm, "tsbAddMark");
+                Assert.Equal(DateTime.Today, DateTime.Parse(Ui.Control<MaskedTextBox>(frm, "textBox_remark_date").Text));
+                Ui.Control<TextBox>(frm, "textBox_comment").Text = "первое";
+                Click(frm, "tsbSave");
+                Click(frm, "tsbAddMark");
+                Ui.Control<TextBox>(frm, "textBox_comment").Text = "второе";
+                Click(frm, "tsbSave");
+
+                Click(frm, "tsbPrev");
+                Assert.Equal("первое", Ui.Control<TextBox>(frm, "textBox_comment").Text);
+                Assert.False(Enabled(frm, "tsbPrev"));
+                Click(frm, "tsbRemoveMark");
+
+                Assert.Equal("второе", remarks.GetRemark(0).Comment);
+                Assert.Equal("второе", Ui.Control<TextBox>(frm, "textBox_comment").Text);
+                Assert.False(Enabled(frm, "tsbNext"));
+                Click(frm, "tsbRemoveMark");
+                Assert.Empty(remarks.GetList());
+                Assert.False(Enabled(frm, "tsbSave"));
+            }
+        }
+
+        [Fact]
+        public void SavingADateThatDoesNotParseSaysSo()
+        {
+            using (frmAgreements frm = new frmAgreements(new Remarks()))
+            {
+                frm.Show();
+                Click(frm, "tsbAddMark");
+                Ui.Control<MaskedTextBox>(frm, "textBox_remark_date").Text = "99999999";
+
+                var messages = Ui.Answering(() => Click(frm, "tsbSave"), form => form.Close());
+
+                Assert.Equal("Неверная дата", Assert.Single(messages));
+            }
+        }
+
+        [Fact]
+        public void ClosingWithUnsavedChangesAsksAndEachAnswerIsKept()
+        {
+            Remarks remarks = new Remarks();
+            frmAgreements frm = new frmAgreements(remarks);
+            frm.Show();
+            Click(frm, "tsbAddMark");
+            Ui.Control<TextBox>(frm, "textBox_comment").Text = "не сохранено";
+
+            var asked = Ui.Answering(() => frm.Close(), form => Ui.Press(form, "Cancel"));
+            Assert.Equal("Сохранить изменения?", Assert.Single(asked));
+            Assert.True(frm.Visible);
+
+            Ui.Answering(() => frm.Close(), form => Ui.Press(form, "Yes"));
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+            Assert.Equal("не сохранено", remarks.GetRemark(0).Comment);
+
+            frm = new frmAgreements(remarks);
+            frm.Show();
+            Click(frm, "tsbRemoveMark");
+            Ui.Answering(() => frm.Close(), form => Ui.Press(form, "No"));
+            Assert.Equal(DialogResult.Cancel, frm.DialogResult);
+        }
+
+        [Fact]
+        public void ResolutionsAreAddedWithBothDatesCheckedAndSaved()
+        {
+            Resolutions resolutions = new Resolutions();
+            frmResolutions frm = new frmResolutions(resolutions);
+            frm.Show();
+            Click(frm, "tsbAdd");
+            Assert.Equal(DateTime.Today, DateTime.Parse(Ui.Control<MaskedTextBox>(frm, "textBox_boss_date").Text));
+            Ui.Control<TextBox>(frm, "textBox_executor_name").Text = "Петров П.П.";
+            Ui.Control<TextBox>(frm, "textBox_resolution_content").Text = "Подготовить ответ";
+            Ui.Control<MaskedTextBox>(frm, "textBox_execution_date").Text = "99999999";
+
+            var messages = Ui.Answering(() => Click(frm, "tsbSave"), form => form.Close());
+            Assert.Equal("Неверная дата", Assert.Single(messages));
+
+            MaskedTextBox execution = Ui.Control<MaskedTextBox>(frm, "textBox_execution_date");
+            execution.Text = Ui.Control<MaskedTextBox>(frm, "textBox_boss_date").Text;
+            Assert.Empty(Ui.Answering(() => Click(frm, "tsbSave"), form => form.Close()));
+            Resolution saved = resolutions.GetResolution(0);
+            Assert.Equal("Подготовить ответ", saved.Content);
+            Assert.Equal(execution.Text, saved.ExecutionDate);
+
+            Click(frm, "tsbAdd");
+            Click(frm, "tsbPrev");
+            Assert.Equal("Петров П.П.", Ui.Control<TextBox>(frm, "textBox_executor_name").Text);
+            var asked = Ui.Answering(() => frm.Close(), form => Ui.Press(form, "Cancel"));
+            Assert.Equal("Сохранить изменения?", Assert.Single(asked));
+            Assert.True(frm.Visible);
+            frm.Dispose();
+        }
+    }
+}
