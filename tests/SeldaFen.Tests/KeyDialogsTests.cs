@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
@@ -35,11 +34,7 @@ namespace SeldaFen.Tests
 
         static void UpdateTrust()
         {
-            using (Process process = Process.Start(new ProcessStartInfo("update-ca-certificates", "--fresh") { UseShellExecute = false, RedirectStandardOutput = true }))
-            {
-                process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-            }
+            Ui.Run("update-ca-certificates", "--fresh");
         }
 
         public void Dispose()

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Packaging;
 using System.Linq;
@@ -32,20 +31,9 @@ namespace SeldaFen.Tests
             return path;
         }
 
-        static string Run(string program, string arguments)
-        {
-            ProcessStartInfo start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (Process process = Process.Start(start))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return output;
-            }
-        }
-
         static void AssertShowsTheDocument(string pdf)
         {
-            string text = Run("pdftotext", "\"" + pdf + "\" -");
+            string text = Ui.Run("pdftotext", "\"" + pdf + "\" -");
             Assert.Contains("Первый абзац", text);
             Assert.Contains("Ячейка таблицы", text);
             Assert.Contains("Второй\nабзац", text);
@@ -70,7 +58,7 @@ namespace SeldaFen.Tests
             string folder = Documents.NewFolder();
             string docx = Docx(folder);
             string made = Documents.NewFolder();
-            Run("soffice", "-env:UserInstallation=file://" + made + "/profile --headless --convert-to doc --outdir \"" + made + "\" \"" + docx + "\"");
+            Ui.Run("soffice", "-env:UserInstallation=file://" + made + "/profile --headless --convert-to doc --outdir \"" + made + "\" \"" + docx + "\"");
             string doc = Path.Combine(folder, "old.doc");
             File.Move(Path.Combine(made, "letter.doc"), doc);
 
@@ -97,9 +85,7 @@ namespace SeldaFen.Tests
             frmMain frm = new frmMain();
             frm.Show();
             frm.OpenDocument(docx);
-            ToolStripButton view = Ui.Control<ToolStrip>(frm, "toolStrip1").Items.OfType<ToolStripButton>().Single(b => b.Name == "tsbView");
-
-            Ui.Answering(() => view.PerformClick(), form => form.Close());
+            Ui.Answering(() => Ui.ToolItem(frm, "tsbView").PerformClick(), form => form.Close());
 
             AssertShowsTheDocument(pdf);
             frm.Close();

@@ -132,8 +132,7 @@ namespace SeldaFen.Tests
 
             using (frmMain main = new frmMain())
             {
-                ToolStripButton parameters = Ui.Control<ToolStrip>(main, "toolStrip1").Items.OfType<ToolStripButton>().Single(b => b.Name == "tsbParameters");
-                Ui.Answering(() => parameters.PerformClick(), form =>
+                Ui.Answering(() => Ui.ToolItem(main, "tsbParameters").PerformClick(), form =>
                 {
                     TreeView tree = Ui.Control<TreeView>(form, "tvProfile");
                     tree.SelectedNode = tree.Nodes[0];

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
@@ -23,13 +22,7 @@ namespace SeldaFen.Tests
 
         static string Text(string pdf)
         {
-            ProcessStartInfo start = new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
-            using (Process process = Process.Start(start))
-            {
-                string text = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return text;
-            }
+            return Ui.Run("pdftotext", "\"" + pdf + "\" -");
         }
 
         [Fact]
@@ -138,8 +131,7 @@ namespace SeldaFen.Tests
                 Assert.StartsWith("Signature-", Assert.Single(list.Items.Cast<ListViewItem>()).Text);
 
                 list.Items[0].Selected = true;
-                ToolStripButton verify = Ui.Control<ToolStrip>(frm, "toolStrip1").Items.OfType<ToolStripButton>().Single(b => b.Name == "tsbVerify");
-                var messages = Ui.Answering(() => verify.PerformClick(), form => form.Close());
+                var messages = Ui.Answering(() => Ui.ToolItem(frm, "tsbVerify").PerformClick(), form => form.Close());
 
                 Assert.StartsWith("Подпись: Верна\nВладелец: ", Assert.Single(messages));
             }

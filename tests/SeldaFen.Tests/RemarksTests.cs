@@ -9,12 +9,12 @@ namespace SeldaFen.Tests
     {
         static void Click(Form frm, string button)
         {
-            Ui.Control<ToolStrip>(frm, "toolStrip1").Items.Cast<ToolStripItem>().Single(i => i.Name == button).PerformClick();
+            Ui.ToolItem(frm, button).PerformClick();
         }
 
         static bool Enabled(Form frm, string button)
         {
-            return Ui.Control<ToolStrip>(frm, "toolStrip1").Items.Cast<ToolStripItem>().Single(i => i.Name == button).Enabled;
+            return Ui.ToolItem(frm, button).Enabled;
         }
 
         [Fact]

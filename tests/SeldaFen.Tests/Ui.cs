@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -39,6 +40,28 @@ namespace SeldaFen.Tests
         public static T Control<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// The item of the form's toolbar (toolStrip1) with that name.
+        /// </summary>
+        public static ToolStripItem ToolItem(Form form, string name)
+        {
+            return Control<ToolStrip>(form, "toolStrip1").Items.Cast<ToolStripItem>().Single(i => i.Name == name);
+        }
+
+        /// <summary>
+        /// Runs a program of this machine and gives what it printed.
+        /// </summary>
+        public static string Run(string program, string arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
         }
 
         public static T Field<T>(object owner, string name)
