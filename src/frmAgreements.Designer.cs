@@ -81,7 +81,6 @@ namespace SeldaFen
             this.btnCancel.TabIndex = 4;
             this.btnCancel.Text = "&Отмена";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // label_boss_position
             // 

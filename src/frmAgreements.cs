@@ -26,12 +26,6 @@ namespace SeldaFen
             UpdateForm(0);
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            Close();
-            this.Dispose();
-        }
-
         /// <summary>
         /// Fields are editable when the remark has no author, the user name is unknown, or the
         /// author matches. They are read-only for a negative index or a null remark.

@@ -62,6 +62,7 @@ namespace SeldaFen
             this.cmbStoreLocation.Enabled = true;
             this.cmbStoreName.Enabled = true;
             this.cmbOwner.Enabled = true;
+            this.cmbSelected.Enabled = true;
             this.btnFile.Enabled = false;
             this.txtCypherString.Enabled = false;
             this.UseStringKey = false;
@@ -78,6 +79,7 @@ namespace SeldaFen
             this.cmbStoreLocation.Enabled = false;
             this.cmbStoreName.Enabled = false;
             this.cmbOwner.Enabled = false;
+            this.cmbSelected.Enabled = true;
             this.btnFile.Enabled = true;
             this.txtCypherString.Enabled = false;
             this.UseStringKey = false;
@@ -92,19 +94,21 @@ namespace SeldaFen
             this.cmbStoreName.Enabled = false;
             this.cmbOwner.Enabled = false;
             this.btnFile.Enabled = false;
-            // The selected list stays disabled after leaving string mode, since the other mode
-            // handlers never re-enable it; certificates already chosen stay in scollection.
+            // The selected list is disabled in string mode and enabled again by the other modes;
+            // certificates already chosen stay in scollection.
             this.cmbSelected.Enabled = false;
             this.txtCypherString.Enabled = true;
             this.UseStringKey = true;
             this.EnableOK();
         }
 
-        /// <summary>
-        /// Resetting the store name reloads the owner list only when the index actually changes; if
-        /// it was already 0, the list keeps showing the previous location's certificates.
-        /// </summary>
-        private void cmbStoreLocation_SelectedIndexChanged(object sender, EventArgs e) => this.cmbStoreName.SelectedIndex = 0;
+        private void cmbStoreLocation_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.cmbStoreName.SelectedIndex = 0;
+            // Setting SelectedIndex to 0 raises no change event when it is already 0, so the owner
+            // list is refilled explicitly to reflect the new location.
+            this.cmbStoreName_SelectedIndexChanged(sender, e);
+        }
 
         private void btnFile_Click(object sender, EventArgs e)
         {

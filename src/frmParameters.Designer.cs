@@ -127,8 +127,9 @@ namespace SeldaFen
             // 
             // tableLayoutPanel1
             // 
-            this.tableLayoutPanel1.ColumnCount = 1;
+            this.tableLayoutPanel1.ColumnCount = 2;
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 150F));
             this.tableLayoutPanel1.Controls.Add(this.tvProfile, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.lblProfile, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.btnProfileAdd, 1, 0);
@@ -156,6 +157,7 @@ namespace SeldaFen
             this.tvProfile.ShowPlusMinus = false;
             this.tvProfile.ShowRootLines = false;
             this.tvProfile.Size = new System.Drawing.Size(298, 561);
+            this.tableLayoutPanel1.SetColumnSpan(this.tvProfile, 2);
             this.tvProfile.TabIndex = 1;
             this.tvProfile.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.tvProfile_AfterLabelEdit);
             this.tvProfile.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvProfile_AfterSelect);

@@ -293,12 +293,6 @@ namespace SeldaFen
             }
         }
 
-        private void btnCancel_Click(object sender, System.EventArgs e)
-        {
-            this.Close();
-            this.Dispose();
-        }
-
         /// <summary>
         /// Looks through Win32_UserAccount over WMI for the account whose Caption equals the
         /// current Windows identity name, and takes its FullName. On any failure, or with no match,
@@ -583,7 +577,6 @@ namespace SeldaFen
             this.btnCancel.TabIndex = 6;
             this.btnCancel.Text = "&Отмена";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // frmResolutions
             this.AcceptButton = this.btnClose;
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);

@@ -32,7 +32,6 @@ namespace SeldaFen
             // Setting SelectedIndex fires cmbStoreLocation_SelectedIndexChanged, which resets the
             // store name and loads the store before the lines below run.
             cmbStoreLocation.SelectedIndex = 0;
-            scollection.Clear();
             cmbStoreLocation.Enabled = true;
             cmbStoreName.Enabled = true;
             btnFile.Enabled = false;
@@ -92,6 +91,7 @@ namespace SeldaFen
         {
             if (rdString.Checked == true)
             {
+                scollection.Clear();
                 cmbStoreLocation.Enabled = false;
                 cmbStoreName.Enabled = false;
                 btnFile.Enabled = false;
@@ -148,13 +148,12 @@ namespace SeldaFen
         }
 
 
-        /// <summary>
-        /// Resetting to index 0 reloads the store through cmbStoreName_SelectedIndexChanged, except
-        /// when the name is already 0.
-        /// </summary>
         private void cmbStoreLocation_SelectedIndexChanged(object sender, EventArgs e)
         {
             cmbStoreName.SelectedIndex = 0;
+            // Called directly because SelectedIndex may already be 0, in which case the
+            // assignment above raises no change event and the old location's store would stay.
+            cmbStoreName_SelectedIndexChanged(sender, e);
         }
 
         private void cmbStoreName_SelectedIndexChanged(object sender, EventArgs e)

@@ -65,6 +65,13 @@ namespace SeldaFen.Tests
             {
                 frm.Show();
                 ListBox owners = Ui.Control<ListBox>(frm, "cmbOwner");
+                ComboBox location = Ui.Control<ComboBox>(frm, "cmbStoreLocation");
+                location.SelectedIndex = 1;
+                Assert.DoesNotContain(stored.Certificate.Subject, owners.Items.Cast<string>());
+                location.SelectedIndex = 0;
+                Ui.Control<RadioButton>(frm, "rdString").Checked = true;
+                Ui.Control<RadioButton>(frm, "rdStore").Checked = true;
+                Assert.True(Ui.Control<ListBox>(frm, "cmbSelected").Enabled);
                 owners.SelectedItem = stored.Certificate.Subject;
 
                 Ui.Call(frm, "cmbOwner_KeyDown", owners, new KeyEventArgs(Keys.Return));
@@ -82,9 +89,11 @@ namespace SeldaFen.Tests
             using (frmCypher frm = new frmCypher())
             {
                 frm.Show();
+                Ui.Control<RadioButton>(frm, "rdString").Checked = true;
                 Ui.Control<RadioButton>(frm, "rdFile").Checked = true;
                 Ui.Answering(() => Ui.Control<Button>(frm, "btnFile").PerformClick(), form => Ui.ChooseFile(form, cer));
                 ListBox selected = Ui.Control<ListBox>(frm, "cmbSelected");
+                Assert.True(selected.Enabled);
                 Assert.Equal(stored.Certificate.Subject, selected.Items.Cast<string>().Single());
                 Assert.True(Ui.Control<Button>(frm, "button_ok").Enabled);
 
@@ -122,6 +131,11 @@ namespace SeldaFen.Tests
             using (frmUncypher frm = new frmUncypher())
             {
                 frm.Show();
+                Assert.Contains(stored.Certificate.Thumbprint, frm.scollection.Cast<X509Certificate2>().Select(c => c.Thumbprint));
+                ComboBox location = Ui.Control<ComboBox>(frm, "cmbStoreLocation");
+                location.SelectedIndex = 1;
+                Assert.DoesNotContain(stored.Certificate.Thumbprint, frm.scollection.Cast<X509Certificate2>().Select(c => c.Thumbprint));
+                location.SelectedIndex = 0;
                 ComboBox storeName = Ui.Control<ComboBox>(frm, "cmbStoreName");
                 storeName.SelectedIndex = 1;
                 Assert.False(Ui.Control<Button>(frm, "button_ok").Enabled);
@@ -160,7 +174,6 @@ namespace SeldaFen.Tests
             using (frmUncypher frm = new frmUncypher())
             {
                 frm.Show();
-                Ui.Control<RadioButton>(frm, "rdFile").Checked = true;
                 Ui.Control<RadioButton>(frm, "rdString").Checked = true;
                 TextBox key = Ui.Control<TextBox>(frm, "txtCypherString");
                 key.Text = " ";

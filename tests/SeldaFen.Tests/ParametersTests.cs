@@ -143,7 +143,11 @@ namespace SeldaFen.Tests
             Assert.Equal(name, Profiles()["CurrentProfile"]["selected"]);
             using (frmParameters frm = Open())
             {
-                Assert.Equal(name, Ui.Control<TreeView>(frm, "tvProfile").SelectedNode.Text);
+                TreeView tree = Ui.Control<TreeView>(frm, "tvProfile");
+                Button add = Ui.Control<Button>(frm, "btnProfileAdd");
+                // The label and the button share the top row, the tree lies below both.
+                Assert.True(tree.Top >= add.Bottom && tree.Right >= add.Right && Ui.Control<Label>(frm, "lblProfile").Right <= add.Left);
+                Assert.Equal(name, tree.SelectedNode.Text);
                 Assert.Equal("office@example.org", Ui.Control<TextBox>(frm, "txtEMail").Text);
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -83,6 +84,42 @@ namespace SeldaFen.Tests
             Click(frm, "tsbRemoveMark");
             Ui.Answering(() => frm.Close(), form => Ui.Press(form, "No"));
             Assert.Equal(DialogResult.Cancel, frm.DialogResult);
+        }
+
+        [Theory]
+        [InlineData("tsbRemarks", "tsbAddMark")]
+        [InlineData("tsbResolutions", "tsbAdd")]
+        public void OtmenaAsksOnceCancelKeepsTheDialogOpenAndNoClosesIt(string open, string add)
+        {
+            using (frmMain main = new frmMain())
+            {
+                main.Show();
+                Queue<string> answers = new Queue<string>(new[] { "Cancel", "No" });
+                int unanswered = 0;
+                bool stayed = false;
+                var asked = Ui.Answering(() => Ui.ToolItem(main, open).PerformClick(), form =>
+                {
+                    if (form.GetType().Assembly == typeof(frmMain).Assembly)
+                    {
+                        Click(form, add);
+                        // Pressed after the timer's tick, which answers the question it asks.
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            Ui.Press(form, "Отмена");
+                            unanswered = answers.Count;
+                            stayed = form.Visible && !form.IsDisposed;
+                            Ui.Press(form, "Отмена");
+                        }));
+                    }
+                    else
+                        Ui.Press(form, answers.Dequeue());
+                });
+
+                Assert.Equal(2, asked.Count);
+                Assert.Equal(1, unanswered);
+                Assert.True(stayed);
+                Assert.True(main.Enabled);
+            }
         }
 
         [Fact]
