@@ -116,13 +116,16 @@ namespace SeldaFen
                     cert.Import(pDSig.Signer.GetRawCertData());
 
                     result = pDSig.Verify(cert);
+                    // The signer's certificate must also chain to a trusted root.
+                    if (result == VerifyResult.Success && PackageDigitalSignatureManager.VerifyCertificate(cert) != X509ChainStatusFlags.NoError)
+                        result = VerifyResult.InvalidCertificate;
                     
                     if (result == VerifyResult.Success)
                     {
                         verifyResult = "Верна";
                         break;
                     }
-                    else if(result == VerifyResult.InvalidSignature)
+                    else if(result == VerifyResult.InvalidSignature || result == VerifyResult.InvalidCertificate)
                         verifyResult = "Не верна";
                     break;
                 }
@@ -139,7 +142,7 @@ namespace SeldaFen
             PackageDigitalSignatureManager sigManager = new PackageDigitalSignatureManager(pkg);
 
             VerifyResult result = sigManager.VerifySignatures(false);
-            if (result == VerifyResult.Success) {
+            if (result == VerifyResult.Success && sigManager.Signatures.All(s => PackageDigitalSignatureManager.VerifyCertificate(s.Signer) == X509ChainStatusFlags.NoError)) {
                 flag = true;
             }
             else if(result == VerifyResult.InvalidSignature)
@@ -287,7 +290,7 @@ namespace SeldaFen
                 string htmlContent;
                 string tmpHtmlFile = System.IO.Path.GetTempPath() + "\\" + System.IO.Path.GetFileNameWithoutExtension(fileName) + ".html";
                 string tmpPdfFile = System.IO.Path.GetTempPath() + "\\" + System.IO.Path.GetFileNameWithoutExtension(fileName) + ".pdf";
-                string tmpDocxFile = System.IO.Path.GetDirectoryName(fileName) + "\\" + System.IO.Path.GetFileNameWithoutExtension(fileName) + ".docx";
+                string tmpDocxFile = System.IO.Path.GetTempPath() + "\\" + System.IO.Path.GetFileNameWithoutExtension(fileName) + ".docx";
                 bool converted = false;
                 // для doc-файлов необходимо предварительно выполнить преобразование
                 if (System.IO.Path.GetExtension(fileName.ToLower()) == ".doc") {
@@ -346,6 +349,6 @@ namespace SeldaFen
         }
 
         private string OfficeObjectID = "idOfficeObject";
-       private string ManifestHashAlgorithm = "http://www.w3.org/2001/04/xmldsig-more#rsa-sha256";
+       private string ManifestHashAlgorithm = "http://www.w3.org/2001/04/xmlenc#sha256";
     }
 }

@@ -45,6 +45,8 @@ namespace SeldaFen
         /// </summary>
         public void SignPdfProc(string pdf, X509Certificate2 cert, string tsaUrl)
         {
+            PdfReader reader = null;
+            FileStream os = null;
             try
             {
                 // формируем цепочку доверия
@@ -53,14 +55,14 @@ namespace SeldaFen
                 Org.BouncyCastle.X509.X509Certificate[] chain = new Org.BouncyCastle.X509.X509Certificate[] { cp.ReadCertificate(cert.RawData) };
 
                 // создаем временный файл
-                string tempPdf = Path.GetDirectoryName(pdf) + "\\" + Path.GetFileName(Path.GetTempFileName());
+                string tempPdf = Path.GetDirectoryName(pdf) + "\\" + Path.GetRandomFileName();
 
                 // считываем файл
-                PdfReader reader = new PdfReader(pdf);
+                reader = new PdfReader(pdf);
                 // The signer writes a full copy only while the file has no signatures yet. Once
                 // one exists it uses append mode, so the bytes covered by earlier signatures stay
                 // unchanged and those signatures still verify.
-                FileStream os = new FileStream(tempPdf, FileMode.Create);
+                os = new FileStream(tempPdf, FileMode.Create);
 
                 // создаем подписчик
                 PdfSigner signer = new PdfSigner(reader, os, (GetSigCount(pdf) == 0) ? new StampingProperties() : new StampingProperties().UseAppendMode());  // конструктор первой подписи / конструктор любой следующей подписи
@@ -181,6 +183,13 @@ namespace SeldaFen
                 // swapped for the signed copy only when signing got that far. The previous version
                 // is kept as the .bak file.
                 MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK);
+            }
+            finally
+            {
+                // SignDetached closes both once it runs; a failure before it must not leave the
+                // source and the temporary file open.
+                os?.Dispose();
+                reader?.Close();
             }
         }
 
@@ -386,11 +395,11 @@ namespace SeldaFen
                             // The TSA certificate is the one in the token's certificate store that
                             // matches the token's signer ID.
                             Org.BouncyCastle.X509.X509Certificate cert = timeStampToken.GetCertificates("Collection").GetMatches((IX509Selector)timeStampToken.SignerID).Cast<Org.BouncyCastle.X509.X509Certificate>().FirstOrDefault();
-                            // Attribute values are inserted as they are. A quote in a DN would end
-                            // the attribute early.
-                            result += "<TSA issuer_name='" + cert.IssuerDN?.ToString() + "' ";
+                            // The names are escaped, so a quote or markup in a DN stays inside its
+                            // attribute.
+                            result += "<TSA issuer_name='" + System.Security.SecurityElement.Escape(cert.IssuerDN?.ToString()) + "' ";
                             result += "issuer_serial='" + BytesToHexString(cert.SerialNumber.ToByteArray()) + "' ";
-                            result += "tsa_name='" + cert.SubjectDN?.ToString() + "' ";
+                            result += "tsa_name='" + System.Security.SecurityElement.Escape(cert.SubjectDN?.ToString()) + "' ";
                             result += "tsa_from_date='" + string.Format("{0:dd.MM.yyyy HH':'mm':'ss 'GMT'zzz}", cert.NotBefore.ToLocalTime()) + "' ";
                             result += "tsa_to_date='" + string.Format("{0:dd.MM.yyyy HH':'mm':'ss 'GMT'zzz}", cert.NotAfter.ToLocalTime()) + "'/>";
 
@@ -403,7 +412,12 @@ namespace SeldaFen
                 }
                 reader.Close();
             }
-            catch { }
+            catch
+            {
+                // An error part-way, such as a token without its TSA certificate, gives an
+                // empty result rather than a cut-off fragment.
+                result = "";
+            }
 
             return result;
         }

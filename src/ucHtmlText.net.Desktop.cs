@@ -239,7 +239,7 @@ namespace SeldaFen
 				Document.OpenNew(false);
 				if (webControl.Document.Body != null)
                 {
-                    webControl.Document.Body.InnerText = System.Web.HttpUtility.HtmlEncode(value);
+                    webControl.Document.Body.InnerText = value;
                 }
             }
         }
@@ -512,7 +512,7 @@ namespace SeldaFen
                         {
                             text = range.text;
                             
-                            string html = "<a href=\"" + result.Text + "\" target=\"_blank\">" + text + "</a>";
+                            string html = "<a href=\"" + System.Web.HttpUtility.HtmlEncode(result.Text) + "\" target=\"_blank\">" + System.Web.HttpUtility.HtmlEncode(text) + "</a>";
 
                             range.pasteHTML(html);
                         }
@@ -563,13 +563,13 @@ namespace SeldaFen
 			}
 		}
         /// <summary>
-        /// Matching ignores case. The pattern accepts either a scheme followed by "://" at the
-        /// start, or a host-like run whose last character is not a period, comma, parenthesis or
-        /// whitespace.
+        /// Matching ignores case. The whole text must be either a scheme followed by "://" and no
+        /// whitespace, or a host-like run whose last character is not a period, comma, parenthesis
+        /// or whitespace.
         /// </summary>
         private bool IsUrlValid(string url)
         {
-            var regex = new Regex("^(http|https|ftp|)\\://|[a-zA-Z0-9\\-\\.]+\\.[a-zA-Z](:[a-zA-Z0-9]*)?/?([a-zA-Z0-9\\-\\._\\?\\,\\'/\\\\\\+&amp;%\\$#\\=~])*[^\\.\\,\\)\\(\\s]$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+            var regex = new Regex("^((http|https|ftp|)\\://\\S+|[a-zA-Z0-9\\-\\.]+\\.[a-zA-Z](:[a-zA-Z0-9]*)?/?([a-zA-Z0-9\\-\\._\\?\\,\\'/\\\\\\+&amp;%\\$#\\=~])*[^\\.\\,\\)\\(\\s])$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
             return regex.IsMatch(url);
         }
         /// <summary>
@@ -654,11 +654,15 @@ namespace SeldaFen
                             {
                                 text = range.text;
 
-                                string html = "<a href=\"" + selectedText + "\" target=\"_blank\">" + text + "</a>";
+                                string html = "<a href=\"" + System.Web.HttpUtility.HtmlEncode(selectedText) + "\" target=\"_blank\">" + System.Web.HttpUtility.HtmlEncode(text) + "</a>";
 
-                                // Only the Text format of the retrieved data object is replaced.
-                                // Other formats it carries are unchanged.
-                                clipData.SetData(DataFormats.Text, html);
+                                // The browser pastes the clipboard's HTML format as markup, so the
+                                // anchor goes there in CF_HTML form, beside the URL as text.
+                                string header = "Version:0.9\r\nStartHTML:{0:D10}\r\nEndHTML:{1:D10}\r\nStartFragment:{0:D10}\r\nEndFragment:{1:D10}\r\n";
+                                int start = string.Format(header, 0, 0).Length;
+                                DataObject data = new DataObject(DataFormats.Text, selectedText);
+                                data.SetData(DataFormats.Html, string.Format(header, start, start + System.Text.Encoding.UTF8.GetByteCount(html)) + html);
+                                Clipboard.SetDataObject(data);
                             }
                         }
                     }

@@ -61,11 +61,14 @@ namespace SeldaFen.Tests
             Ui.Run("soffice", "-env:UserInstallation=file://" + made + "/profile --headless --convert-to doc --outdir \"" + made + "\" \"" + docx + "\"");
             string doc = Path.Combine(folder, "old.doc");
             File.Move(Path.Combine(made, "letter.doc"), doc);
+            // a .docx of the user's beside it, by the program's own way of naming it
+            File.WriteAllText(folder + "\\old.docx", "свой файл");
 
             string pdf = new OfficeDocWorker().MSODoc2Html(doc);
 
             AssertShowsTheDocument(pdf);
-            Assert.False(File.Exists(folder + "\\old.docx"));
+            Assert.Equal("свой файл", File.ReadAllText(folder + "\\old.docx"));
+            Assert.False(File.Exists(Path.GetTempPath() + "\\old.docx"));
         }
 
         [Fact]
