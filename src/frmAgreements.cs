@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Management;
 using System.Security.Principal;
 using System.Windows.Forms;
@@ -45,11 +46,11 @@ namespace SeldaFen
                     {
                         if (!string.IsNullOrEmpty(userName))
                         {
-                            // Ownership test: the third space-separated word of the account's full
-                            // name, lower-cased, must appear in the author field. A full name such
-                            // as "Ab Cd Ef" checks for "ef". Requires at least three words in
-                            // userName.
-                            if (!textBox_fio.Text.ToLower().Contains(userName.Split(' ')[2].ToLower()))
+                            // Ownership test: the third word of the account's full name, or the
+                            // last of fewer, lower-cased, must appear in the author field. A full
+                            // name such as "Ab Cd Ef" checks for "ef".
+                            string[] words = userName.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                            if (!textBox_fio.Text.ToLower().Contains(words[Math.Min(2, words.Length - 1)].ToLower()))
                             {
                                 this.textBox_comment.ReadOnly = true;
                                 this.textBox_fio.ReadOnly = true;
@@ -179,10 +180,15 @@ namespace SeldaFen
             // The count before adding is the index the new remark has once appended at the end.
             intPosition = r.GetList().Count;
             this.textBox_comment.Text = "";
-            // Builds initials plus surname from the full name: "Ab Cd Ef" becomes "A.C.Ef". This
-            // passes the test in UpdateForm, so a new remark stays editable.
+            // Builds initials plus surname from the full name: "Ab Cd Ef" becomes "A.C.Ef" and "Ab
+            // Ef" becomes "A.Ef". This passes the test in UpdateForm, so a new remark stays
+            // editable.
             if (!string.IsNullOrEmpty(userName))
-                this.textBox_fio.Text = userName.Split(' ')[0].Substring(0, 1) + "." + userName.Split(' ')[1].Substring(0, 1) + "." + userName.Split(' ')[2];
+            {
+                string[] words = userName.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                int last = Math.Min(2, words.Length - 1);
+                this.textBox_fio.Text = string.Concat(words.Take(last).Select(w => w.Substring(0, 1) + ".")) + words[last];
+            }
             else
                 this.textBox_fio.Text = "";
             this.textBox_position.Text = "";
@@ -210,8 +216,9 @@ namespace SeldaFen
 
         private void tsbSave_Click(object sender, EventArgs e)
         {
-            // Only warns and refocuses on an unparsable date; the update below runs either way.
-            textBox_remark_date_test();
+            // An unparsable date is reported and the remark is left as it was.
+            if (!textBox_remark_date_test())
+                return;
             // Stripping "_" and "." turns an untouched mask such as "__.__.____" into "", so a
             // blank date is stored as "" rather than as the mask text.
             r.UpdateRemark(intPosition, textBox_comment.Text, textBox_fio.Text, textBox_position.Text,
@@ -221,7 +228,7 @@ namespace SeldaFen
             needSave = false;
         }
 
-        private void textBox_remark_date_test()
+        private bool textBox_remark_date_test()
         {
             if (textBox_remark_date.Text.Replace("_", "").Replace(".", "") != "")
             {
@@ -234,8 +241,10 @@ namespace SeldaFen
                     MessageBox.Show("Неверная дата", Application.ProductName, MessageBoxButtons.OK);
                     textBox_remark_date.Focus();
                     textBox_remark_date.SelectAll();
+                    return false;
                 }
             }
+            return true;
         }
 
         /// <summary>
@@ -272,6 +281,12 @@ namespace SeldaFen
                 if (dr == DialogResult.Yes)
                 {
                     this.tsbSave_Click(sender, e);
+                    // A date the save refused keeps the dialog open on it.
+                    if (needSave)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                     needSave = false;
                     this.DialogResult = DialogResult.OK;
                 }

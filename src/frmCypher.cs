@@ -127,9 +127,9 @@ namespace SeldaFen
         }
         private void EnableOK()
         {
-            // OK is allowed once any certificate is listed, or when string mode is on and the
-            // trimmed text is non-empty; whitespace alone never enables it.
-            if (cmbSelected.Items.Count > 0 || (rdString.Checked && !string.IsNullOrEmpty(txtCypherString.Text.Trim())))
+            // OK is allowed once any certificate is listed outside string mode, or when string mode
+            // is on and the trimmed text is non-empty; whitespace alone never enables it.
+            if ((!rdString.Checked && cmbSelected.Items.Count > 0) || (rdString.Checked && !string.IsNullOrEmpty(txtCypherString.Text.Trim())))
                 button_ok.Enabled = true;
             else
                 button_ok.Enabled = false;

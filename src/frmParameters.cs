@@ -87,10 +87,11 @@ namespace SeldaFen
             {
                 Image img = Image.FromFile(ofdLogo.FileName);
                 // Images that are already 100×100 skip ResizeOrigImg, so their orientation tag is
-                // never applied to them.
+                // never applied to them. The original of a resized image is released at once.
                 if (img.Width != 100 || img.Height != 100)
                 {
-                    img = ResizeOrigImg(img);
+                    using (Image original = img)
+                        img = ResizeOrigImg(original);
                 }                
                 pbLogo.Image = img;
                 byte[] byteImage = ImageToByte(img);
@@ -322,15 +323,16 @@ namespace SeldaFen
 
         private void tvProfile_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            // selectedNode is set from the click point before the menu opens. The delete handler
-            // acts on this node even when the tree's own selection is a different one.
-            selectedNode = tvProfile.GetNodeAt(e.X, e.Y);
-            if (selectedNode != null)
+            // A right click leaves selectedNode, the profile shown and saved, as it is until
+            // Удалить is chosen. The delete handler then acts on the clicked node even when the
+            // tree's own selection is a different one.
+            TreeNode clicked = tvProfile.GetNodeAt(e.X, e.Y);
+            if (clicked != null)
             {
                 if (e.Button == MouseButtons.Right)
                 {
                     MenuItem menuItem1 = new MenuItem("&Удалить");
-                    menuItem1.Click += new EventHandler(menuItem_Click);
+                    menuItem1.Click += (s, a) => { selectedNode = clicked; menuItem_Click(s, a); };
                     ContextMenu menu = new ContextMenu()
                     {
                         MenuItems =
@@ -342,6 +344,7 @@ namespace SeldaFen
                 }
                 else
                 {
+                    selectedNode = clicked;
                     oldName = tvProfile.SelectedNode.Text;
                 }
             }

@@ -181,7 +181,9 @@ namespace SeldaFen
         public void DeleteSection(string Section = null)
         {
             // Passing a null key to WritePrivateProfileString removes the whole section named by
-            // Section, with all its keys, from the ini file.
+            // Section, with all its keys, from the ini file. The parser writes a byte order mark,
+            // which the profile API would read as part of the first header, so it goes first.
+            File.WriteAllText(profilePath, File.ReadAllText(profilePath, Encoding.UTF8), new UTF8Encoding(false));
             WritePrivateProfileString(Section, null, null, profilePath);
         }
 
@@ -385,8 +387,8 @@ namespace SeldaFen
             else
             {
                 // The search continues from the current cell's row, so a row the user clicked
-                // moves the starting point. CurrentCell is null when the grid has no current cell.
-                _lastFoundRow = dgv_recipients.CurrentCell.RowIndex;
+                // moves the starting point. With no current cell it starts from the top.
+                _lastFoundRow = dgv_recipients.CurrentCell?.RowIndex ?? -1;
                 FindNextRow();
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Management;
 using System.Security.Principal;
@@ -40,11 +41,14 @@ namespace SeldaFen
                 textBox_executor_name.Text = "";
                 textBox_execution_date.Text = "";
                 textBox_resolution_content.Text = "";
-                // The full name must have at least three space-separated words. "First Middle
-                // Last" becomes "F.M.Last". Fewer words throw IndexOutOfRangeException, which the
-                // catch below turns into a message box.
+                // Initials plus the third word of the full name, or the last of fewer: "First
+                // Middle Last" becomes "F.M.Last" and "First Last" becomes "F.Last".
                 if (!string.IsNullOrEmpty(userName))
-                    textBox_boss_name.Text = userName.Split(' ')[0].Substring(0, 1) + "." + userName.Split(' ')[1].Substring(0, 1) + "." + userName.Split(' ')[2];
+                {
+                    string[] words = userName.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    int last = Math.Min(2, words.Length - 1);
+                    textBox_boss_name.Text = string.Concat(words.Take(last).Select(w => w.Substring(0, 1) + ".")) + words[last];
+                }
                 else
                     textBox_boss_name.Text = "";
                 textBox_boss_position.Text = "";
@@ -101,8 +105,9 @@ namespace SeldaFen
 
         private void tsbSave_Click(object sender, System.EventArgs e)
         {
-            textBox_execution_date_test();
-            textBox_boss_date_test();
+            // Both dates are checked, and an unparsable one leaves the resolution as it was.
+            if (!(textBox_execution_date_test() & textBox_boss_date_test()))
+                return;
             // The masked boxes return prompts and literals, so an untouched field reads like
             // "__.__.____". If nothing is left after removing "_" and ".", an empty date is stored
             // instead of the mask text.
@@ -129,10 +134,11 @@ namespace SeldaFen
                     {
                         if (!string.IsNullOrEmpty(userName))
                         {
-                            // Ownership test: the third word of the signed-in user's full name
-                            // must appear in the issuer field, ignoring case. If it doesn't, every
-                            // field is locked and Remove and Save are disabled.
-                            if (!textBox_boss_name.Text.ToLower().Contains(userName.Split(' ')[2].ToLower()))
+                            // Ownership test: the third word of the signed-in user's full name,
+                            // or the last of fewer, must appear in the issuer field, ignoring case.
+                            // If it doesn't, every field is locked and Remove and Save are disabled.
+                            string[] words = userName.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                            if (!textBox_boss_name.Text.ToLower().Contains(words[Math.Min(2, words.Length - 1)].ToLower()))
                             {
                                 textBox_executor_name.ReadOnly = true;
                                 textBox_execution_date.ReadOnly = true;
@@ -257,7 +263,7 @@ namespace SeldaFen
             }
         }
 
-        private void textBox_execution_date_test()
+        private bool textBox_execution_date_test()
         {
             // Same emptiness rule as in the save. Only a non-empty date goes to
             // Convert.ToDateTime, and a rejected one gets a message and focus.
@@ -272,11 +278,13 @@ namespace SeldaFen
                     MessageBox.Show("Неверная дата", Application.ProductName, MessageBoxButtons.OK);
                     textBox_execution_date.Focus();
                     textBox_execution_date.SelectAll();
+                    return false;
                 }
             }
+            return true;
         }
 
-        private void textBox_boss_date_test()
+        private bool textBox_boss_date_test()
         {
             if (textBox_boss_date.Text.Replace("_", "").Replace(".", "") != "")
             {
@@ -289,8 +297,10 @@ namespace SeldaFen
                     MessageBox.Show("Неверная дата", Application.ProductName, MessageBoxButtons.OK);
                     textBox_boss_date.Focus();
                     textBox_boss_date.SelectAll();
+                    return false;
                 }
             }
+            return true;
         }
 
         /// <summary>
@@ -327,6 +337,12 @@ namespace SeldaFen
                 if (dialogResult == DialogResult.Yes)
                 {
                     tsbSave_Click(sender, e);
+                    // A date the save refused keeps the dialog open on it.
+                    if (needSave)
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                     // Set again here so the flag is already clear by the time the close completes.
                     needSave = false;
                     DialogResult = DialogResult.OK;

@@ -123,9 +123,17 @@ namespace SeldaFen
                 {
                     scollection.Clear();
                     // The constructor (Mono does not support Import on an existing object) throws
-                    // on a wrong password or an unreadable file, and nothing here catches it.
-                    X509Certificate2 fcert = new X509Certificate2(lblFilePath.Text, txtPassword.Text, X509KeyStorageFlags.DefaultKeySet);
-                    scollection.Add(fcert);
+                    // on a wrong password or an unreadable file; the user is told and the
+                    // collection stays empty.
+                    try
+                    {
+                        X509Certificate2 fcert = new X509Certificate2(lblFilePath.Text, txtPassword.Text, X509KeyStorageFlags.DefaultKeySet);
+                        scollection.Add(fcert);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK);
+                    }
                 }
 
                 EnableOK();
@@ -140,8 +148,15 @@ namespace SeldaFen
             if (!String.IsNullOrEmpty(lblFilePath.Text))
             {
                 scollection.Clear();
-                X509Certificate2 fcert = new X509Certificate2(lblFilePath.Text, txtPassword.Text, X509KeyStorageFlags.DefaultKeySet);
-                scollection.Add(fcert);
+                try
+                {
+                    X509Certificate2 fcert = new X509Certificate2(lblFilePath.Text, txtPassword.Text, X509KeyStorageFlags.DefaultKeySet);
+                    scollection.Add(fcert);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK);
+                }
             }
 
             EnableOK();

@@ -112,6 +112,10 @@ namespace SeldaFen.Tests
             using (frmCypher frm = new frmCypher())
             {
                 frm.Show();
+                // a certificate chosen before does not stand in for the key
+                ListBox owners = Ui.Control<ListBox>(frm, "cmbOwner");
+                owners.SelectedItem = stored.Certificate.Subject;
+                Ui.Call(frm, "cmbOwner_KeyDown", owners, new KeyEventArgs(Keys.Return));
                 Ui.Control<RadioButton>(frm, "rdString").Checked = true;
                 TextBox key = Ui.Control<TextBox>(frm, "txtCypherString");
                 key.Text = "   ";
@@ -157,8 +161,17 @@ namespace SeldaFen.Tests
                 frm.Show();
                 Ui.Control<RadioButton>(frm, "rdFile").Checked = true;
                 Assert.False(Ui.Control<Button>(frm, "button_ok").Enabled);
-                Ui.Control<TextBox>(frm, "txtPassword").Text = Documents.Password;
+                TextBox password = Ui.Control<TextBox>(frm, "txtPassword");
+                password.Text = "неверный";
 
+                // a wrong password is reported, on choosing the file and on leaving the field
+                Assert.Single(Ui.Answering(() => Ui.Control<Button>(frm, "btnFile").PerformClick(), form => Ui.ChooseFileOrClose(form, pfx)));
+                password.Text = "";
+                Assert.Single(Ui.Answering(() => Ui.Call(frm, "txtPassword_Leave", password, EventArgs.Empty), form => form.Close()));
+                Assert.Empty(frm.scollection);
+                Assert.False(Ui.Control<Button>(frm, "button_ok").Enabled);
+
+                password.Text = Documents.Password;
                 Ui.Answering(() => Ui.Control<Button>(frm, "btnFile").PerformClick(), form => Ui.ChooseFile(form, pfx));
 
                 X509Certificate2 certificate = frm.scollection.Cast<X509Certificate2>().Single();

@@ -1,7 +1,9 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using IniParser;
 using IniParser.Model;
@@ -39,6 +41,39 @@ namespace SeldaFen.Tests
             TreeView tree = Ui.Control<TreeView>(frm, "tvProfile");
             tree.SelectedNode = node;
             Ui.Call(frm, "tvProfile_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, node.Bounds.X + 1, node.Bounds.Y + 1));
+        }
+
+        /// <summary>
+        /// Right-clicks the node, then chooses the menu's item or, with none, leaves the menu
+        /// unused, as a click elsewhere does. Mono runs the menu's own loop until then, which only
+        /// calls posted from another thread reach.
+        /// </summary>
+        static void RightClick(frmParameters frm, TreeNode node, bool choose)
+        {
+            TreeView tree = Ui.Control<TreeView>(frm, "tvProfile");
+            PropertyInfo active = typeof(Control).GetProperty("ActiveTracker", BindingFlags.NonPublic | BindingFlags.Instance);
+            bool done = false;
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    Thread.Sleep(100);
+                    if (done)
+                        break;
+                    frm.BeginInvoke((System.Action)(() =>
+                    {
+                        object tracker = active.GetValue(frm);
+                        if (done || tracker == null)
+                            return;
+                        done = true;
+                        Menu menu = (Menu)tracker.GetType().GetField("TopMenu", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tracker);
+                        tracker.GetType().GetMethod("Deactivate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tracker, null);
+                        if (choose)
+                            menu.MenuItems[0].PerformClick();
+                    }));
+                }
+            }) { IsBackground = true }.Start();
+            Ui.Call(frm, "tvProfile_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Right, 1, node.Bounds.X + 1, node.Bounds.Y + 1));
         }
 
         public ParametersTests()
@@ -107,14 +142,21 @@ namespace SeldaFen.Tests
         {
             using (frmParameters frm = Open())
             {
+                TreeView tree = Ui.Control<TreeView>(frm, "tvProfile");
                 TreeNode first = AddProfile(frm);
                 TreeNode second = AddProfile(frm);
 
-                Click(frm, first);
-                Ui.Call(frm, "menuItem_Click", null, System.EventArgs.Empty);
+                // a right click whose menu is left unused does not change the profile saved
+                Ui.Control<TextBox>(frm, "txtPhone").Text = "111";
+                RightClick(frm, first, false);
+                Ui.Answering(() => Ui.Control<Button>(frm, "btnOK").PerformClick(), form => form.Close());
+                Assert.Equal("111", Profiles()[second.Text]["phoneNumber"]);
+                Assert.Equal(0, Profiles()[first.Text].Count);
+
+                RightClick(frm, first, true);
 
                 Assert.Equal(new[] { second.Text }, Profiles().Sections.Select(s => s.SectionName));
-                Assert.Same(second, Ui.Control<TreeView>(frm, "tvProfile").SelectedNode);
+                Assert.Same(second, tree.SelectedNode);
             }
         }
 

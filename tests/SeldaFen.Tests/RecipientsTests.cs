@@ -30,14 +30,6 @@ namespace SeldaFen.Tests
             return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells[4].Value).ToArray();
         }
 
-        static void Answer(Form form, string path)
-        {
-            if (form.Controls.OfType<ComboBox>().Any())
-                Ui.ChooseFile(form, path);
-            else
-                form.Close();
-        }
-
         frmRecepients frm;
         DataGridView grid;
 
@@ -76,14 +68,14 @@ namespace SeldaFen.Tests
             File.WriteAllText(import, "<root><row><o>Фонд</o><b>Отдел</b><p>Юрист</p><n>Дельта</n></row><row><o>Бюро</o><b/><p/><n>А &lt;&amp;&gt; Б</n></row></root>");
             string export = Path.Combine(folder, "export.xml");
 
-            Ui.Answering(() => Ui.Control<Button>(frm, "btnImport").PerformClick(), form => Answer(form, import));
+            Ui.Answering(() => Ui.Control<Button>(frm, "btnImport").PerformClick(), form => Ui.ChooseFileOrClose(form, import));
             Assert.Equal(new[] { "Дельта", "А <&> Б" }, Names(grid));
             Assert.Equal(2, Recipients().Sections.Count);
 
-            Ui.Answering(() => Ui.Control<Button>(frm, "btnExport").PerformClick(), form => Answer(form, export));
+            Ui.Answering(() => Ui.Control<Button>(frm, "btnExport").PerformClick(), form => Ui.ChooseFileOrClose(form, export));
             Assert.Contains("<Name>А &lt;&amp;&gt; Б</Name>", File.ReadAllText(export));
             File.WriteAllText(RecipientsIni, "");
-            Ui.Answering(() => Ui.Control<Button>(frm, "btnImport").PerformClick(), form => Answer(form, export));
+            Ui.Answering(() => Ui.Control<Button>(frm, "btnImport").PerformClick(), form => Ui.ChooseFileOrClose(form, export));
             Assert.Equal(new[] { "Дельта", "А <&> Б" }, Names(grid));
         }
 
@@ -93,7 +85,7 @@ namespace SeldaFen.Tests
             string import = Path.Combine(Documents.NewFolder(), "short.xml");
             File.WriteAllText(import, "<root><row><o>Фонд</o><b>Отдел</b></row></root>");
 
-            var messages = Ui.Answering(() => Ui.Control<Button>(frm, "btnImport").PerformClick(), form => Answer(form, import));
+            var messages = Ui.Answering(() => Ui.Control<Button>(frm, "btnImport").PerformClick(), form => Ui.ChooseFileOrClose(form, import));
 
             Assert.StartsWith("Ошибка: ", Assert.Single(messages));
             Assert.Equal(new[] { "Альфа", "Бета", "Альфа-2" }, Names(grid));
@@ -110,6 +102,11 @@ namespace SeldaFen.Tests
             Assert.Equal(2, grid.CurrentCell.RowIndex);
 
             Ui.Call(frm, "txtSearch_KeyDown", search, new KeyEventArgs(Keys.F3));
+            Assert.Equal(0, grid.CurrentCell.RowIndex);
+
+            // with no current cell the search starts from the top
+            grid.CurrentCell = null;
+            Ui.Control<Button>(frm, "btnSearch").PerformClick();
             Assert.Equal(0, grid.CurrentCell.RowIndex);
         }
 

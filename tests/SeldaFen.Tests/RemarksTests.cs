@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,6 +17,14 @@ namespace SeldaFen.Tests
         static bool Enabled(Form frm, string button)
         {
             return Ui.ToolItem(frm, button).Enabled;
+        }
+
+        /// <summary>
+        /// The account's full name, which the dialogs read over WMI where Mono has none.
+        /// </summary>
+        static void SetUserName(Form frm, string name)
+        {
+            frm.GetType().GetField("userName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, name);
         }
 
         [Fact]
@@ -48,17 +57,56 @@ namespace SeldaFen.Tests
         }
 
         [Fact]
-        public void SavingADateThatDoesNotParseSaysSo()
+        public void SavingADateThatDoesNotParseSaysSoAndSavesNothing()
         {
-            using (frmAgreements frm = new frmAgreements(new Remarks()))
+            Remarks remarks = new Remarks();
+            using (frmAgreements frm = new frmAgreements(remarks))
             {
                 frm.Show();
                 Click(frm, "tsbAddMark");
+                string today = remarks.GetRemark(0).RemarkDate;
                 Ui.Control<MaskedTextBox>(frm, "textBox_remark_date").Text = "99999999";
 
                 var messages = Ui.Answering(() => Click(frm, "tsbSave"), form => form.Close());
 
                 Assert.Equal("Неверная дата", Assert.Single(messages));
+                Assert.Equal(today, remarks.GetRemark(0).RemarkDate);
+
+                // Yes on closing saves the same way, and the dialog stays open on the date
+                messages = Ui.Answering(() => frm.Close(), form => Ui.Press(form, form.Controls.OfType<Button>().Count() > 1 ? "Yes" : "OK"));
+                Assert.Equal(new[] { "Сохранить изменения?", "Неверная дата" }, messages);
+                Assert.True(frm.Visible);
+                Assert.Equal(today, remarks.GetRemark(0).RemarkDate);
+            }
+        }
+
+        [Fact]
+        public void AnAccountNameOfFewerThanThreeWordsSignsNewEntriesAndLocksOnlyOthers()
+        {
+            Remarks remarks = new Remarks();
+            remarks.AddRemark(new Remark(0, "чужое", "А.Б.Сидоров", "", ""));
+            using (frmAgreements frm = new frmAgreements(remarks))
+            {
+                frm.Show();
+                SetUserName(frm, "Иван  Петров");
+                Click(frm, "tsbAddMark");
+                Assert.Equal("И.Петров", Ui.Control<TextBox>(frm, "textBox_fio").Text);
+                Assert.True(Enabled(frm, "tsbSave"));
+                Click(frm, "tsbPrev");
+                Assert.False(Enabled(frm, "tsbSave"));
+            }
+
+            Resolutions resolutions = new Resolutions();
+            resolutions.AddResolution(new Resolution(0, "", "", "", "А.Б.Сидоров", "", ""));
+            using (frmResolutions frm = new frmResolutions(resolutions))
+            {
+                frm.Show();
+                SetUserName(frm, "Петров");
+                Assert.Empty(Ui.Answering(() => Click(frm, "tsbAdd"), form => form.Close()));
+                Assert.Equal("Петров", Ui.Control<TextBox>(frm, "textBox_boss_name").Text);
+                Assert.True(Enabled(frm, "tsbSave"));
+                Click(frm, "tsbPrev");
+                Assert.False(Enabled(frm, "tsbSave"));
             }
         }
 
@@ -136,6 +184,7 @@ namespace SeldaFen.Tests
 
             var messages = Ui.Answering(() => Click(frm, "tsbSave"), form => form.Close());
             Assert.Equal("Неверная дата", Assert.Single(messages));
+            Assert.Equal("", resolutions.GetResolution(0).ExecutionDate);
 
             MaskedTextBox execution = Ui.Control<MaskedTextBox>(frm, "textBox_execution_date");
             execution.Text = Ui.Control<MaskedTextBox>(frm, "textBox_boss_date").Text;

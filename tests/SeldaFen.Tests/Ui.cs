@@ -128,5 +128,16 @@ namespace SeldaFen.Tests
             form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
+
+        /// <summary>
+        /// Answers a file dialog with the path and closes a message box.
+        /// </summary>
+        public static void ChooseFileOrClose(Form form, string path)
+        {
+            if (form.Controls.OfType<ComboBox>().Any())
+                ChooseFile(form, path);
+            else
+                form.Close();
+        }
     }
 }
