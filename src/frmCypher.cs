@@ -15,9 +15,9 @@ namespace SeldaFen
         private Button btnFile;
         private Label lblFile;
         private Label lblOwner;
-        private ListBox cmbOwner;
+        private ListBox lstOwner;
         private GroupBox groupBox2;
-        private ListBox cmbSelected;
+        private ListBox lstSelected;
         private ComboBox cmbStoreName;
         private ComboBox cmbStoreLocation;
         private RadioButton rdFile;
@@ -25,13 +25,13 @@ namespace SeldaFen
         private TextBox txtCypherString;
         private RadioButton rdString;
         /// <summary>
-        /// Certificates loaded from the stores and shown in cmbOwner, used to map a chosen subject
+        /// Certificates loaded from the stores and shown in lstOwner, used to map a chosen subject
         /// back to its certificate.
         /// </summary>
         private X509Certificate2Collection wcollection = new X509Certificate2Collection();
         /// <summary>
         /// Certificates handed back to the caller; each entry corresponds by subject to one line in
-        /// cmbSelected.
+        /// lstSelected.
         /// </summary>
         public X509Certificate2Collection scollection = new X509Certificate2Collection();
         public bool UseStringKey { get; private set; }
@@ -48,7 +48,7 @@ namespace SeldaFen
         {
             this.cmbStoreLocation.Enabled = true;
             this.cmbStoreName.Enabled = true;
-            this.cmbOwner.Enabled = true;
+            this.lstOwner.Enabled = true;
             this.btnFile.Enabled = false;
             this.txtCypherString.Enabled = false;
             this.UseStringKey = false;
@@ -61,8 +61,8 @@ namespace SeldaFen
                 return;
             this.cmbStoreLocation.Enabled = true;
             this.cmbStoreName.Enabled = true;
-            this.cmbOwner.Enabled = true;
-            this.cmbSelected.Enabled = true;
+            this.lstOwner.Enabled = true;
+            this.lstSelected.Enabled = true;
             this.btnFile.Enabled = false;
             this.txtCypherString.Enabled = false;
             this.UseStringKey = false;
@@ -78,8 +78,8 @@ namespace SeldaFen
                 return;
             this.cmbStoreLocation.Enabled = false;
             this.cmbStoreName.Enabled = false;
-            this.cmbOwner.Enabled = false;
-            this.cmbSelected.Enabled = true;
+            this.lstOwner.Enabled = false;
+            this.lstSelected.Enabled = true;
             this.btnFile.Enabled = true;
             this.txtCypherString.Enabled = false;
             this.UseStringKey = false;
@@ -92,11 +92,11 @@ namespace SeldaFen
                 return;
             this.cmbStoreLocation.Enabled = false;
             this.cmbStoreName.Enabled = false;
-            this.cmbOwner.Enabled = false;
+            this.lstOwner.Enabled = false;
             this.btnFile.Enabled = false;
             // The selected list is disabled in string mode and enabled again by the other modes;
             // certificates already chosen stay in scollection.
-            this.cmbSelected.Enabled = false;
+            this.lstSelected.Enabled = false;
             this.txtCypherString.Enabled = true;
             this.UseStringKey = true;
             this.EnableOK();
@@ -121,7 +121,7 @@ namespace SeldaFen
             // The constructor reads the file at the chosen path (Mono does not support Import on an
             // existing object); a file that is not a certificate throws here and nothing is added.
             X509Certificate2 x509Certificate2 = new X509Certificate2(openFileDialog.FileName);
-            this.cmbSelected.Items.Add((object)x509Certificate2.Subject);
+            this.lstSelected.Items.Add(x509Certificate2.Subject);
             this.scollection.Add(x509Certificate2);
             this.EnableOK();
         }
@@ -129,14 +129,14 @@ namespace SeldaFen
         {
             // OK is allowed once any certificate is listed outside string mode, or when string mode
             // is on and the trimmed text is non-empty; whitespace alone never enables it.
-            if ((!rdString.Checked && cmbSelected.Items.Count > 0) || (rdString.Checked && !string.IsNullOrEmpty(txtCypherString.Text.Trim())))
+            if ((!rdString.Checked && lstSelected.Items.Count > 0) || (rdString.Checked && !string.IsNullOrEmpty(txtCypherString.Text.Trim())))
                 button_ok.Enabled = true;
             else
                 button_ok.Enabled = false;
         }
         private void cmbStoreName_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.cmbOwner.Items.Clear();
+            this.lstOwner.Items.Clear();
             StoreLocation location = StoreLocation.CurrentUser;
             // These indices must stay in step with the item order in cmbStoreLocation; unknown
             // indices fall back to CurrentUser.
@@ -177,69 +177,68 @@ namespace SeldaFen
                     break;
             }
             X509Store x509Store = new X509Store(name, location);
-            OpenFlags flags = OpenFlags.ReadOnly;
-            x509Store.Open(flags);
+            x509Store.Open(OpenFlags.ReadOnly);
             X509Certificate2Collection certificateCollection = new X509Certificate2Collection();
             // Store contents are filtered twice, keeping only certificates valid right now whose
             // key usage allows data encipherment; validOnly=true also requires chain validation,
             // so certificates that fail it are never listed.
-            foreach (X509Certificate2 x509Certificate2 in (X509Certificate2Collection)x509Store.Certificates.Find(X509FindType.FindByTimeValid, (object)DateTime.Now, true).Find(X509FindType.FindByKeyUsage, (object)X509KeyUsageFlags.DataEncipherment, true))
+            foreach (X509Certificate2 x509Certificate2 in x509Store.Certificates.Find(X509FindType.FindByTimeValid, DateTime.Now, true).Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DataEncipherment, true))
                 certificateCollection.Add(x509Certificate2);
             x509Store.Close();
             // On an empty result the owner list stays cleared and nothing is added to wcollection.
             if (certificateCollection.Count <= 0)
                 return;
-            X509Certificate2Enumerator enumerator2 = certificateCollection.GetEnumerator();
-            while (enumerator2.MoveNext())
+            X509Certificate2Enumerator enumerator = certificateCollection.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                X509Certificate2 current = enumerator2.Current;
-                this.cmbOwner.Items.Add((object)current.Subject);
+                X509Certificate2 current = enumerator.Current;
+                this.lstOwner.Items.Add(current.Subject);
                 // wcollection is never cleared, so it grows with every store switch and may hold
                 // duplicates; lookups by subject take the first match.
                 this.wcollection.Add(current);
             }
         }
-        private void cmbOwner_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void lstOwner_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (this.cmbOwner.SelectedItem == null)
+            if (this.lstOwner.SelectedItem == null)
                 return;
-            this.cmbSelected.Items.Add(this.cmbOwner.SelectedItem);
+            this.lstSelected.Items.Add(this.lstOwner.SelectedItem);
             // The list shows Subject strings, so the certificate is looked up again by subject in
             // wcollection and the first match taken; two certificates with the same subject cannot
             // be told apart here.
-            this.scollection.Add(this.wcollection.Find(X509FindType.FindBySubjectDistinguishedName, (object)this.cmbOwner.SelectedItem.ToString(), true)[0]);
+            this.scollection.Add(this.wcollection.Find(X509FindType.FindBySubjectDistinguishedName, this.lstOwner.SelectedItem.ToString(), true)[0]);
             this.EnableOK();
         }
-        private void cmbSelected_MouseDown(object sender, MouseEventArgs e)
+        private void lstSelected_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Right)
                 return;
             ContextMenu contextMenu = new ContextMenu()
             {
-                MenuItems = { (MenuItem)new MenuItem("&Удалить", new EventHandler(this.menuItem1_Click)) }
+                MenuItems = { new MenuItem("&Удалить", new EventHandler(this.menuDelete_Click)) }
             };
-            contextMenu.Show((Control)this.cmbSelected, new System.Drawing.Point(e.X, e.Y));
+            contextMenu.Show(this.lstSelected, new System.Drawing.Point(e.X, e.Y));
         }
-        private void menuItem1_Click(object sender, EventArgs e)
+        private void menuDelete_Click(object sender, EventArgs e)
         {
-            if (this.cmbSelected.SelectedItem == null)
+            if (this.lstSelected.SelectedItem == null)
                 return;
-            string someone = this.cmbSelected.SelectedItem.ToString();
-            this.cmbSelected.Items.RemoveAt(this.cmbSelected.SelectedIndex);
+            string subject = this.lstSelected.SelectedItem.ToString();
+            this.lstSelected.Items.RemoveAt(this.lstSelected.SelectedIndex);
             // Removal matches by subject only, so with duplicate subjects the first matching
             // certificate in scollection is removed, which need not be the one added for this list
             // entry.
-            X509Certificate2Collection found = this.scollection.Find(X509FindType.FindBySubjectDistinguishedName, (object)someone, false);
+            X509Certificate2Collection found = this.scollection.Find(X509FindType.FindBySubjectDistinguishedName, subject, false);
             if (found.Count > 0)
                 this.scollection.Remove(found[0]);
             this.EnableOK();
         }
-        private void cmbOwner_KeyDown(object sender, KeyEventArgs e)
+        private void lstOwner_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return && this.cmbOwner.SelectedItem != null)
+            if (e.KeyCode == Keys.Return && this.lstOwner.SelectedItem != null)
             {
-                this.cmbSelected.Items.Add(this.cmbOwner.SelectedItem);
-                this.scollection.Add(this.wcollection.Find(X509FindType.FindBySubjectDistinguishedName, (object)this.cmbOwner.SelectedItem.ToString(), true)[0]);
+                this.lstSelected.Items.Add(this.lstOwner.SelectedItem);
+                this.scollection.Add(this.wcollection.Find(X509FindType.FindBySubjectDistinguishedName, this.lstOwner.SelectedItem.ToString(), true)[0]);
                 this.EnableOK();
             }
         }
@@ -264,7 +263,7 @@ namespace SeldaFen
             this.groupBox1 = new GroupBox();
             this.txtCypherString = new TextBox();
             this.rdString = new RadioButton();
-            this.cmbOwner = new ListBox();
+            this.lstOwner = new ListBox();
             this.lblOwner = new Label();
             this.btnFile = new Button();
             this.lblFile = new Label();
@@ -275,7 +274,7 @@ namespace SeldaFen
             this.rdFile = new RadioButton();
             this.rdStore = new RadioButton();
             this.groupBox2 = new GroupBox();
-            this.cmbSelected = new ListBox();
+            this.lstSelected = new ListBox();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.SuspendLayout();
@@ -295,18 +294,18 @@ namespace SeldaFen
             this.button_cancel.TabIndex = 27;
             this.button_cancel.Text = "Отмена";
             this.button_cancel.UseVisualStyleBackColor = true;
-            this.groupBox1.Controls.Add((Control)this.txtCypherString);
-            this.groupBox1.Controls.Add((Control)this.rdString);
-            this.groupBox1.Controls.Add((Control)this.cmbOwner);
-            this.groupBox1.Controls.Add((Control)this.lblOwner);
-            this.groupBox1.Controls.Add((Control)this.btnFile);
-            this.groupBox1.Controls.Add((Control)this.lblFile);
-            this.groupBox1.Controls.Add((Control)this.cmbStoreName);
-            this.groupBox1.Controls.Add((Control)this.lblStoreName);
-            this.groupBox1.Controls.Add((Control)this.cmbStoreLocation);
-            this.groupBox1.Controls.Add((Control)this.lblStoreLocation);
-            this.groupBox1.Controls.Add((Control)this.rdFile);
-            this.groupBox1.Controls.Add((Control)this.rdStore);
+            this.groupBox1.Controls.Add(this.txtCypherString);
+            this.groupBox1.Controls.Add(this.rdString);
+            this.groupBox1.Controls.Add(this.lstOwner);
+            this.groupBox1.Controls.Add(this.lblOwner);
+            this.groupBox1.Controls.Add(this.btnFile);
+            this.groupBox1.Controls.Add(this.lblFile);
+            this.groupBox1.Controls.Add(this.cmbStoreName);
+            this.groupBox1.Controls.Add(this.lblStoreName);
+            this.groupBox1.Controls.Add(this.cmbStoreLocation);
+            this.groupBox1.Controls.Add(this.lblStoreLocation);
+            this.groupBox1.Controls.Add(this.rdFile);
+            this.groupBox1.Controls.Add(this.rdStore);
             this.groupBox1.Location = new System.Drawing.Point(12, 12);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(529, 267);
@@ -328,15 +327,15 @@ namespace SeldaFen
             this.rdString.Text = "Произвольный ключ";
             this.rdString.UseVisualStyleBackColor = true;
             this.rdString.CheckedChanged += new EventHandler(this.rdString_CheckedChanged);
-            this.cmbOwner.FormattingEnabled = true;
-            this.cmbOwner.ItemHeight = 16;
-            this.cmbOwner.Location = new System.Drawing.Point(149, 110);
-            this.cmbOwner.Name = "cmbOwner";
-            this.cmbOwner.Size = new System.Drawing.Size(369, 52);
-            this.cmbOwner.Sorted = true;
-            this.cmbOwner.TabIndex = 10;
-            this.cmbOwner.KeyDown += new KeyEventHandler(this.cmbOwner_KeyDown);
-            this.cmbOwner.MouseDoubleClick += new MouseEventHandler(this.cmbOwner_MouseDoubleClick);
+            this.lstOwner.FormattingEnabled = true;
+            this.lstOwner.ItemHeight = 16;
+            this.lstOwner.Location = new System.Drawing.Point(149, 110);
+            this.lstOwner.Name = "lstOwner";
+            this.lstOwner.Size = new System.Drawing.Size(369, 52);
+            this.lstOwner.Sorted = true;
+            this.lstOwner.TabIndex = 10;
+            this.lstOwner.KeyDown += new KeyEventHandler(this.lstOwner_KeyDown);
+            this.lstOwner.MouseDoubleClick += new MouseEventHandler(this.lstOwner_MouseDoubleClick);
             this.lblOwner.AutoSize = true;
             this.lblOwner.Location = new System.Drawing.Point(29, 109);
             this.lblOwner.Name = "lblOwner";
@@ -361,13 +360,13 @@ namespace SeldaFen
             this.cmbStoreName.Items.AddRange(new object[7]
             {
 
-                (object) "Личные",
-                (object) "Доверенные лица",
-                (object) "Доверенные издатели",
-                (object) "Доверенные корневые центры сертификации",
-                (object) "Промежуточные центры сертификации",
-                (object) "Стронние центры сертификации",
-                (object) "Другие пользователи"
+                "Личные",
+                "Доверенные лица",
+                "Доверенные издатели",
+                "Доверенные корневые центры сертификации",
+                "Промежуточные центры сертификации",
+                "Стронние центры сертификации",
+                "Другие пользователи"
             });
             this.cmbStoreName.Location = new System.Drawing.Point(149, 79);
             this.cmbStoreName.Name = "cmbStoreName";
@@ -385,8 +384,8 @@ namespace SeldaFen
             this.cmbStoreLocation.Items.AddRange(new object[2]
             {
 
-                (object) "Текущий пользователь",
-                (object) "Локальный компьютер"
+                "Текущий пользователь",
+                "Локальный компьютер"
             });
             this.cmbStoreLocation.Location = new System.Drawing.Point(149, 48);
             this.cmbStoreLocation.Name = "cmbStoreLocation";
@@ -419,29 +418,29 @@ namespace SeldaFen
             this.rdStore.Text = "Хранилище сертификатов";
             this.rdStore.UseVisualStyleBackColor = true;
             this.rdStore.CheckedChanged += new EventHandler(this.rdStore_CheckedChanged);
-            this.groupBox2.Controls.Add((Control)this.cmbSelected);
+            this.groupBox2.Controls.Add(this.lstSelected);
             this.groupBox2.Location = new System.Drawing.Point(12, 284);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(529, 118);
             this.groupBox2.TabIndex = 30;
             this.groupBox2.TabStop = false;
             this.groupBox2.Text = "Список выбранных сертификатов";
-            this.cmbSelected.FormattingEnabled = true;
-            this.cmbSelected.ItemHeight = 16;
-            this.cmbSelected.Location = new System.Drawing.Point(7, 23);
-            this.cmbSelected.Name = "cmbSelected";
-            this.cmbSelected.Size = new System.Drawing.Size(511, 84);
-            this.cmbSelected.Sorted = true;
-            this.cmbSelected.TabIndex = 0;
-            this.cmbSelected.MouseDown += new MouseEventHandler(this.cmbSelected_MouseDown);
+            this.lstSelected.FormattingEnabled = true;
+            this.lstSelected.ItemHeight = 16;
+            this.lstSelected.Location = new System.Drawing.Point(7, 23);
+            this.lstSelected.Name = "lstSelected";
+            this.lstSelected.Size = new System.Drawing.Size(511, 84);
+            this.lstSelected.Sorted = true;
+            this.lstSelected.TabIndex = 0;
+            this.lstSelected.MouseDown += new MouseEventHandler(this.lstSelected_MouseDown);
             this.AutoScaleDimensions = new System.Drawing.SizeF(8f, 16f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.CancelButton = (IButtonControl)this.button_cancel;
+            this.CancelButton = this.button_cancel;
             this.ClientSize = new System.Drawing.Size(553, 475);
-            this.Controls.Add((Control)this.groupBox2);
-            this.Controls.Add((Control)this.groupBox1);
-            this.Controls.Add((Control)this.button_ok);
-            this.Controls.Add((Control)this.button_cancel);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.button_ok);
+            this.Controls.Add(this.button_cancel);
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)204);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Margin = new Padding(4);

@@ -174,67 +174,66 @@ namespace SeldaFen
         private void cmbStoreName_SelectedIndexChanged(object sender, EventArgs e)
         {
             scollection.Clear();
-            StoreLocation scurrentLocation = StoreLocation.CurrentUser;
+            StoreLocation storeLocation = StoreLocation.CurrentUser;
             // Indexes follow the item order in cmbStoreLocation; any other index keeps
             // CurrentUser.
             switch (cmbStoreLocation.SelectedIndex)
             {
                 case 0:
-                    scurrentLocation = StoreLocation.CurrentUser;
+                    storeLocation = StoreLocation.CurrentUser;
                     break;
 
-                case 1: scurrentLocation = StoreLocation.LocalMachine;
+                case 1: storeLocation = StoreLocation.LocalMachine;
                     break;
             }
 
-            StoreName scver = StoreName.My;
+            StoreName storeName = StoreName.My;
             // Indexes follow the seven items in cmbStoreName in order; adding an item requires a
             // matching case here.
             switch (cmbStoreName.SelectedIndex)
             {
                 case 0:
-                    scver = StoreName.My;
+                    storeName = StoreName.My;
                     break;
 
                 case 1:
-                    scver = StoreName.TrustedPeople;
+                    storeName = StoreName.TrustedPeople;
                     break;
 
                 case 2:
-                    scver = StoreName.TrustedPublisher;
+                    storeName = StoreName.TrustedPublisher;
                     break;
 
                 case 3:
-                    scver = StoreName.Root;
+                    storeName = StoreName.Root;
                     break;
 
                 case 4:
-                    scver = StoreName.CertificateAuthority;
+                    storeName = StoreName.CertificateAuthority;
                     break;
 
                 case 5:
-                    scver = StoreName.AuthRoot;
+                    storeName = StoreName.AuthRoot;
                     break;
 
                 case 6:
-                    scver = StoreName.AddressBook;
+                    storeName = StoreName.AddressBook;
                     break;
             }
 
-            X509Store storecollection = new X509Store(scver, scurrentLocation);
-            OpenFlags readWrite = OpenFlags.ReadOnly;
-            storecollection.Open(readWrite);
-            X509Certificate2Collection odscollection = storecollection.Certificates;
+            X509Store store = new X509Store(storeName, storeLocation);
+            store.Open(OpenFlags.ReadOnly);
+            X509Certificate2Collection storeCertificates = store.Certificates;
 
             // Only certificates valid now and allowing data encipherment are kept, so a store
             // without them leaves OK disabled.
             scollection = new X509Certificate2Collection
                (
-                   odscollection
+                   storeCertificates
                     .Find(X509FindType.FindByTimeValid, DateTime.Now, true)
-                    .Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DataEncipherment, true).Cast<X509Certificate2>().Select(c => c).ToArray()
+                    .Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DataEncipherment, true).Cast<X509Certificate2>().ToArray()
                    );
-            storecollection.Close();
+            store.Close();
 
             EnableOK();
         }

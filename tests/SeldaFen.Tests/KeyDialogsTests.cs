@@ -64,17 +64,17 @@ namespace SeldaFen.Tests
             using (frmCypher frm = new frmCypher())
             {
                 frm.Show();
-                ListBox owners = Ui.Control<ListBox>(frm, "cmbOwner");
+                ListBox owners = Ui.Control<ListBox>(frm, "lstOwner");
                 ComboBox location = Ui.Control<ComboBox>(frm, "cmbStoreLocation");
                 location.SelectedIndex = 1;
                 Assert.DoesNotContain(stored.Certificate.Subject, owners.Items.Cast<string>());
                 location.SelectedIndex = 0;
                 Ui.Control<RadioButton>(frm, "rdString").Checked = true;
                 Ui.Control<RadioButton>(frm, "rdStore").Checked = true;
-                Assert.True(Ui.Control<ListBox>(frm, "cmbSelected").Enabled);
+                Assert.True(Ui.Control<ListBox>(frm, "lstSelected").Enabled);
                 owners.SelectedItem = stored.Certificate.Subject;
 
-                Ui.Call(frm, "cmbOwner_KeyDown", owners, new KeyEventArgs(Keys.Return));
+                Ui.Call(frm, "lstOwner_KeyDown", owners, new KeyEventArgs(Keys.Return));
 
                 Assert.Equal(stored.Certificate.Thumbprint, frm.scollection.Cast<X509Certificate2>().Single().Thumbprint);
                 Assert.True(Ui.Control<Button>(frm, "button_ok").Enabled);
@@ -92,13 +92,13 @@ namespace SeldaFen.Tests
                 Ui.Control<RadioButton>(frm, "rdString").Checked = true;
                 Ui.Control<RadioButton>(frm, "rdFile").Checked = true;
                 Ui.Answering(() => Ui.Control<Button>(frm, "btnFile").PerformClick(), form => Ui.ChooseFile(form, cer));
-                ListBox selected = Ui.Control<ListBox>(frm, "cmbSelected");
+                ListBox selected = Ui.Control<ListBox>(frm, "lstSelected");
                 Assert.True(selected.Enabled);
                 Assert.Equal(stored.Certificate.Subject, selected.Items.Cast<string>().Single());
                 Assert.True(Ui.Control<Button>(frm, "button_ok").Enabled);
 
                 selected.SelectedIndex = 0;
-                Ui.Call(frm, "menuItem1_Click", null, EventArgs.Empty);
+                Ui.Call(frm, "menuDelete_Click", null, EventArgs.Empty);
 
                 Assert.Empty(selected.Items);
                 Assert.Empty(frm.scollection);
@@ -113,9 +113,9 @@ namespace SeldaFen.Tests
             {
                 frm.Show();
                 // a certificate chosen before does not stand in for the key
-                ListBox owners = Ui.Control<ListBox>(frm, "cmbOwner");
+                ListBox owners = Ui.Control<ListBox>(frm, "lstOwner");
                 owners.SelectedItem = stored.Certificate.Subject;
-                Ui.Call(frm, "cmbOwner_KeyDown", owners, new KeyEventArgs(Keys.Return));
+                Ui.Call(frm, "lstOwner_KeyDown", owners, new KeyEventArgs(Keys.Return));
                 Ui.Control<RadioButton>(frm, "rdString").Checked = true;
                 TextBox key = Ui.Control<TextBox>(frm, "txtCypherString");
                 key.Text = "   ";
