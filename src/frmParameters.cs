@@ -331,13 +331,13 @@ namespace SeldaFen
             {
                 if (e.Button == MouseButtons.Right)
                 {
-                    MenuItem menuItem1 = new MenuItem("&Удалить");
-                    menuItem1.Click += (s, a) => { selectedNode = clicked; menuItem_Click(s, a); };
+                    MenuItem menuDelete = new MenuItem("&Удалить");
+                    menuDelete.Click += (s, a) => { selectedNode = clicked; menuDelete_Click(s, a); };
                     ContextMenu menu = new ContextMenu()
                     {
                         MenuItems =
                                     {
-                                         menuItem1                                         
+                                         menuDelete                                         
                                     }
                     };
                     menu.Show(tvProfile, new Point(e.X, e.Y));
@@ -350,7 +350,7 @@ namespace SeldaFen
             }
         }
 
-        private void menuItem_Click(object sender, EventArgs e)
+        private void menuDelete_Click(object sender, EventArgs e)
         {
             FileIniDataParser parser = new FileIniDataParser();
             IniData data = parser.ReadFile(profilePath, Encoding.UTF8);
