@@ -7,7 +7,6 @@ using System.Net.Security;
 
 using System.Security;
 using System.Security.Permissions;
-using System.Security.Cryptography;
 
 namespace SeldaFen
 {
@@ -23,21 +22,6 @@ namespace SeldaFen
         /// </summary>
         public DocProfile()
         {
-            mainNameRU = mainNameRU;
-            mainNameUA = mainNameUA;
-            mainNameMD = mainNameMD;
-            nameRU = nameRU;
-            nameUA = nameUA;
-            nameMD = nameMD;
-            postAddress = postAddress;
-            phoneNumber = phoneNumber;
-            faxNumber = faxNumber;
-            telexNumber = telexNumber;
-            bankAccount = bankAccount;
-            emailAddress = emailAddress;
-            bossPosition = bossPosition;
-            bossName = bossName;
-            logo = logo;
         }
 
         public string mainNameRU { get; set; }
