@@ -38,7 +38,7 @@ namespace SeldaFen
             this.sp2 = new System.Windows.Forms.ToolStripSeparator();
             this.tsFontSize = new System.Windows.Forms.ToolStripComboBox();
             this.btnFontUp = new System.Windows.Forms.ToolStripButton();
-            this.dtnFontDown = new System.Windows.Forms.ToolStripButton();
+            this.btnFontDown = new System.Windows.Forms.ToolStripButton();
             this.btnForeColor = new System.Windows.Forms.ToolStripButton();
             this.btnBackColor = new System.Windows.Forms.ToolStripButton();
             this.sp3 = new System.Windows.Forms.ToolStripSeparator();
@@ -80,7 +80,7 @@ namespace SeldaFen
             this.sp2,
             this.tsFontSize,
             this.btnFontUp,
-            this.dtnFontDown,
+            this.btnFontDown,
             this.btnForeColor,
             this.btnBackColor,
             this.sp3,
@@ -196,15 +196,15 @@ namespace SeldaFen
             this.btnFontUp.ToolTipText = "Увеличить размер шрифта";
             this.btnFontUp.Click += new System.EventHandler(this.btnFontUp_Click);
             // 
-            // dtnFontDown
+            // btnFontDown
             // 
-            this.dtnFontDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.dtnFontDown.Image = global::SeldaFen.Properties.Resources.edit_size_down;
-            this.dtnFontDown.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.dtnFontDown.Name = "dtnFontDown";
-            this.dtnFontDown.Size = new System.Drawing.Size(23, 22);
-            this.dtnFontDown.ToolTipText = "Уменьшить размер шрифта";
-            this.dtnFontDown.Click += new System.EventHandler(this.dtnFontDown_Click);
+            this.btnFontDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.btnFontDown.Image = global::SeldaFen.Properties.Resources.edit_size_down;
+            this.btnFontDown.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.btnFontDown.Name = "btnFontDown";
+            this.btnFontDown.Size = new System.Drawing.Size(23, 22);
+            this.btnFontDown.ToolTipText = "Уменьшить размер шрифта";
+            this.btnFontDown.Click += new System.EventHandler(this.btnFontDown_Click);
             // 
             // btnForeColor
             // 

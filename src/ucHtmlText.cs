@@ -31,7 +31,7 @@ namespace SeldaFen
         private System.Windows.Forms.ToolStripButton btnErase;
         private System.Windows.Forms.ToolStripSeparator sp2;
         private System.Windows.Forms.ToolStripButton btnFontUp;
-        private System.Windows.Forms.ToolStripButton dtnFontDown;
+        private System.Windows.Forms.ToolStripButton btnFontDown;
         private System.Windows.Forms.ToolStripSeparator sp3;
         private System.Windows.Forms.ToolStripButton btnBold;
         private System.Windows.Forms.ToolStripButton btnItalic;
@@ -280,7 +280,7 @@ namespace SeldaFen
         }
         #endregion
 
-        #region Private Methodss
+        #region Private Methods
         /// <summary>
         /// Each tick first does one-time setup, then raises Tick only while the control is enabled
         /// and the document has finished loading. Until the document is complete, the key listener
@@ -422,7 +422,7 @@ namespace SeldaFen
         /// This mirrors font-up. At index 0 (size "1"), or when the size is not found, nothing
         /// changes.
         /// </summary>
-        private void dtnFontDown_Click(object sender, EventArgs e)
+        private void btnFontDown_Click(object sender, EventArgs e)
         {
             string fontSize = html_doc.queryCommandValue("FontSize").ToString();
             int fontIndex = tsFontSize.FindString(fontSize, 0);
