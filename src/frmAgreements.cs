@@ -10,7 +10,7 @@ namespace SeldaFen
     public partial class frmAgreements : Form
     {
         private int intPosition = 0;
-        private Remarks r = new Remarks();
+        private Remarks remarks = new Remarks();
         string userName = "";
         /// <summary>
         /// Set by add and remove, cleared by save; typing in the fields alone does not set it.
@@ -19,7 +19,7 @@ namespace SeldaFen
         public frmAgreements(Remarks rem)
         {
             InitializeComponent();
-            r = rem;
+            remarks = rem;
             GetUserName();
             // Toolbar first, then form: UpdateForm may disable Remove and Save again when the
             // shown remark belongs to someone else, so its result must come last.
@@ -35,13 +35,13 @@ namespace SeldaFen
         {
             if (Index >= 0)
             {
-                var rema = r.GetRemark(Index);
-                if (rema != null)
+                var remark = remarks.GetRemark(Index);
+                if (remark != null)
                 {
-                    textBox_comment.Text = rema.Comment;
-                    textBox_fio.Text = rema.FIO;
-                    textBox_position.Text = rema.Position;
-                    textBox_remark_date.Text = rema.RemarkDate;
+                    textBox_comment.Text = remark.Comment;
+                    textBox_fio.Text = remark.FIO;
+                    textBox_position.Text = remark.Position;
+                    textBox_remark_date.Text = remark.RemarkDate;
                     if (!string.IsNullOrEmpty(textBox_fio.Text))
                     {
                         if (!string.IsNullOrEmpty(userName))
@@ -113,7 +113,7 @@ namespace SeldaFen
         private void UpdateToolbar(int Index)
         {
             // With no remarks, only Add is offered.
-            if (r.GetList().Count == 0)
+            if (remarks.GetList().Count == 0)
             {
                 this.tsbPrev.Enabled = false;
                 this.tsbNext.Enabled = false;
@@ -123,7 +123,7 @@ namespace SeldaFen
                 return;
             }
             // A single remark at index 0: no navigation either way.
-            if (Index == 0 && r.GetList().Count - 1 == 0)
+            if (Index == 0 && remarks.GetList().Count - 1 == 0)
             {
                 this.tsbPrev.Enabled = false;
                 this.tsbNext.Enabled = false;
@@ -132,7 +132,7 @@ namespace SeldaFen
                 this.tsbSave.Enabled = true;
                 return;
             }
-            if (Index == 0 && r.GetList().Count - 1 > 0)
+            if (Index == 0 && remarks.GetList().Count - 1 > 0)
             {
                 this.tsbPrev.Enabled = false;
                 this.tsbNext.Enabled = true;
@@ -141,7 +141,7 @@ namespace SeldaFen
                 this.tsbSave.Enabled = true;
                 return;
             }
-            if (Index > 0 && Index == (r.GetList().Count - 1))
+            if (Index > 0 && Index == (remarks.GetList().Count - 1))
             {
                 this.tsbPrev.Enabled = true;
                 this.tsbNext.Enabled = false;
@@ -161,7 +161,7 @@ namespace SeldaFen
         {
             // Prev is disabled at index 0 and Next on the last remark, which keeps the position in
             // range.
-            if (r.GetList().Count > 0)
+            if (remarks.GetList().Count > 0)
                 intPosition--;
             UpdateToolbar(intPosition);
             UpdateForm(intPosition);
@@ -169,7 +169,7 @@ namespace SeldaFen
 
         private void tsbNext_Click(object sender, EventArgs e)
         {
-            if (intPosition < r.GetList().Count)
+            if (intPosition < remarks.GetList().Count)
                 intPosition++;
             UpdateToolbar(intPosition);
             UpdateForm(intPosition);
@@ -178,7 +178,7 @@ namespace SeldaFen
         private void tsbAddMark_Click(object sender, EventArgs e)
         {
             // The count before adding is the index the new remark has once appended at the end.
-            intPosition = r.GetList().Count;
+            intPosition = remarks.GetList().Count;
             this.textBox_comment.Text = "";
             // Builds initials plus surname from the full name: "Ab Cd Ef" becomes "A.C.Ef" and "Ab
             // Ef" becomes "A.Ef". This passes the test in UpdateForm, so a new remark stays
@@ -193,7 +193,7 @@ namespace SeldaFen
                 this.textBox_fio.Text = "";
             this.textBox_position.Text = "";
             this.textBox_remark_date.Text = DateTime.Today.ToShortDateString();
-            r.AddRemark(new Remark(intPosition, "", textBox_fio.Text, "", textBox_remark_date.Text));
+            remarks.AddRemark(new Remark(intPosition, "", textBox_fio.Text, "", textBox_remark_date.Text));
             UpdateToolbar(intPosition);
             UpdateForm(intPosition);
             needSave = true;
@@ -201,10 +201,10 @@ namespace SeldaFen
 
         private void tsbRemoveMark_Click(object sender, EventArgs e)
         {
-            r.RemoveRemark(intPosition);
+            remarks.RemoveRemark(intPosition);
             // After removal, shows the last remark; with none left this is -1, which both update
             // methods treat as the empty state.
-            intPosition = r.GetList().Count - 1;
+            intPosition = remarks.GetList().Count - 1;
             this.textBox_comment.Text = "";
             this.textBox_fio.Text = "";
             this.textBox_position.Text = "";
@@ -221,7 +221,7 @@ namespace SeldaFen
                 return;
             // Stripping "_" and "." turns an untouched mask such as "__.__.____" into "", so a
             // blank date is stored as "" rather than as the mask text.
-            r.UpdateRemark(intPosition, textBox_comment.Text, textBox_fio.Text, textBox_position.Text,
+            remarks.UpdateRemark(intPosition, textBox_comment.Text, textBox_fio.Text, textBox_position.Text,
                 textBox_remark_date.Text.Replace("_", "").Replace(".", "") == "" ? "" : textBox_remark_date.Text);
             UpdateToolbar(intPosition);
             UpdateForm(intPosition);

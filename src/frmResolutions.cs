@@ -11,7 +11,7 @@ namespace SeldaFen
         /// <summary>
         /// Replaced by the constructor argument, so edits go to the caller's collection.
         /// </summary>
-        Resolutions r = new Resolutions();
+        Resolutions resolutions = new Resolutions();
         int intPosition;
         string userName = "";
         /// <summary>
@@ -22,7 +22,7 @@ namespace SeldaFen
         public frmResolutions(Resolutions resolution)
         {
             InitializeComponent();
-            r = resolution;
+            resolutions = resolution;
             GetUserName();
             // UpdateToolbar must run before UpdateForm. UpdateForm can disable Remove and Save
             // again for a resolution issued by someone else, and the reverse order would re-enable
@@ -37,7 +37,7 @@ namespace SeldaFen
             {
                 // A new resolution is appended, so its index is the old count. With 3 items it
                 // becomes 3.
-                intPosition = r.GetList().Count;
+                intPosition = resolutions.GetList().Count;
                 textBox_executor_name.Text = "";
                 textBox_execution_date.Text = "";
                 textBox_resolution_content.Text = "";
@@ -55,7 +55,7 @@ namespace SeldaFen
                 textBox_boss_date.Text = DateTime.Today.ToShortDateString();
                 // The blank record is stored right away, so Remove and navigation work on it
                 // before it is saved.
-                r.AddResolution(new Resolution(intPosition, "", "", "", textBox_boss_name.Text, "", textBox_boss_date.Text));
+                resolutions.AddResolution(new Resolution(intPosition, "", "", "", textBox_boss_name.Text, "", textBox_boss_date.Text));
                 UpdateToolbar(intPosition);
                 UpdateForm(intPosition);
                 needSave = true;
@@ -68,10 +68,10 @@ namespace SeldaFen
 
         private void tsbRemove_Click(object sender, System.EventArgs e)
         {
-            r.RemoveResolution(intPosition);
+            resolutions.RemoveResolution(intPosition);
             // After removal the position moves to the last item. With an empty list it becomes -1,
             // which UpdateForm and UpdateToolbar treat as nothing shown.
-            intPosition = (r.GetList().Count - 1);
+            intPosition = (resolutions.GetList().Count - 1);
             textBox_executor_name.Text = "";
             textBox_execution_date.Text = "";
             textBox_resolution_content.Text = "";
@@ -85,7 +85,7 @@ namespace SeldaFen
 
         private void tsbPrev_Click(object sender, System.EventArgs e)
         {
-            if (r.GetList().Count > 0)
+            if (resolutions.GetList().Count > 0)
             {
                 intPosition -= 1;
             }
@@ -95,7 +95,7 @@ namespace SeldaFen
 
         private void tsbNext_Click(object sender, System.EventArgs e)
         {
-            if (intPosition < r.GetList().Count)
+            if (intPosition < resolutions.GetList().Count)
             {
                 intPosition += 1;
             }
@@ -111,7 +111,7 @@ namespace SeldaFen
             // The masked boxes return prompts and literals, so an untouched field reads like
             // "__.__.____". If nothing is left after removing "_" and ".", an empty date is stored
             // instead of the mask text.
-            r.UpdateResolution(intPosition, textBox_executor_name.Text, (textBox_execution_date.Text.Replace("_", "").Replace(".", "") == "") ? "" : textBox_execution_date.Text, textBox_resolution_content.Text, textBox_boss_name.Text, textBox_boss_position.Text, (textBox_boss_date.Text.Replace("_", "").Replace(".", "") == "") ? "" : textBox_boss_date.Text);
+            resolutions.UpdateResolution(intPosition, textBox_executor_name.Text, (textBox_execution_date.Text.Replace("_", "").Replace(".", "") == "") ? "" : textBox_execution_date.Text, textBox_resolution_content.Text, textBox_boss_name.Text, textBox_boss_position.Text, (textBox_boss_date.Text.Replace("_", "").Replace(".", "") == "") ? "" : textBox_boss_date.Text);
             UpdateToolbar(intPosition);
             UpdateForm(intPosition);
             needSave = false;
@@ -121,15 +121,15 @@ namespace SeldaFen
         {
             if (Index >= 0)
             {
-                Resolution r_element = r.GetResolution(Index);
-                if (r_element != null)
+                Resolution resolution = resolutions.GetResolution(Index);
+                if (resolution != null)
                 {
-                    textBox_executor_name.Text = r_element.ExecutorName;
-                    textBox_execution_date.Text = r_element.ExecutionDate;
-                    textBox_resolution_content.Text = r_element.Content;
-                    textBox_boss_name.Text = r_element.BossName;
-                    textBox_boss_position.Text = r_element.BossPosition;
-                    textBox_boss_date.Text = r_element.ResolutionDate;
+                    textBox_executor_name.Text = resolution.ExecutorName;
+                    textBox_execution_date.Text = resolution.ExecutionDate;
+                    textBox_resolution_content.Text = resolution.Content;
+                    textBox_boss_name.Text = resolution.BossName;
+                    textBox_boss_position.Text = resolution.BossPosition;
+                    textBox_boss_date.Text = resolution.ResolutionDate;
                     if (!string.IsNullOrEmpty(textBox_boss_name.Text))
                     {
                         if (!string.IsNullOrEmpty(userName))
@@ -221,7 +221,7 @@ namespace SeldaFen
         /// </summary>
         private void UpdateToolbar(int Index)
         {
-            if (r.GetList().Count == 0)
+            if (resolutions.GetList().Count == 0)
             {
                 tsbPrev.Enabled = false;
                 tsbNext.Enabled = false;
@@ -229,7 +229,7 @@ namespace SeldaFen
                 tsbRemove.Enabled = false;
                 tsbSave.Enabled = false;
             }
-            else if (Index == 0 && r.GetList().Count - 1 == 0)
+            else if (Index == 0 && resolutions.GetList().Count - 1 == 0)
             {
                 tsbPrev.Enabled = false;
                 tsbNext.Enabled = false;
@@ -237,7 +237,7 @@ namespace SeldaFen
                 tsbRemove.Enabled = true;
                 tsbSave.Enabled = true;
             }
-            else if (Index == 0 && r.GetList().Count - 1 > 0)
+            else if (Index == 0 && resolutions.GetList().Count - 1 > 0)
             {
                 tsbPrev.Enabled = false;
                 tsbNext.Enabled = true;
@@ -245,7 +245,7 @@ namespace SeldaFen
                 tsbRemove.Enabled = true;
                 tsbSave.Enabled = true;
             }
-            else if (Index > 0 && Index == r.GetList().Count - 1)
+            else if (Index > 0 && Index == resolutions.GetList().Count - 1)
             {
                 tsbPrev.Enabled = true;
                 tsbNext.Enabled = false;
